@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using MobileDeviceBar;
 using JalmeTro.MobileForms.Common;
-using JalmeTro.MobileForms.Configuration;
 using JalmeTro.MobileForms.Controls;
 using JalmeTro.MobileForms.Interfaces;
 using JalmeTro.MobileForms.Managers;
@@ -22,6 +21,7 @@ using JalmeTro.MobileLibrary.RFID;
 using Resco.Controls.OutlookControls;
 using log4net;
 using Configuration = JalmeTro.MobileLibrary.Configuration.Configuration;
+using License = JalmeTro.MobileLibrary.Licensing.License;
 
 namespace JalmeTro.MobileForms
 {
@@ -1681,7 +1681,7 @@ namespace JalmeTro.MobileForms
             this.mobileDeviceBar.Dock = System.Windows.Forms.DockStyle.Right;
             this.mobileDeviceBar.ForeColor = System.Drawing.SystemColors.ControlLightLight;
             this.mobileDeviceBar.FuncNotification = true;
-            this.mobileDeviceBar.KeyboardNotifyFormat = MobileDeviceBar.KeyboardNotifyFormatType.Icon;
+            this.mobileDeviceBar.KeyboardNotifyFormat = MobileDeviceBar.KeyboardNotifyFormatType.Short;
             this.mobileDeviceBar.Location = new System.Drawing.Point(469, 0);
             this.mobileDeviceBar.LowerBatteryValue = 20;
             this.mobileDeviceBar.LowestBatteryValue = 10;

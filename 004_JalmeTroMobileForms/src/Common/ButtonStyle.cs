@@ -3,8 +3,6 @@ namespace JalmeTro.MobileForms.Common
     using System;
     using System.Xml.Serialization;
     using JalmeTro.MobileForms.Interfaces;
-    using JalmeTro.MobileLibrary.Common;
-    using JalmeTro.MobileLibrary.DAO;
 
     /// <summary>
     /// Each property maps to an XML attribute of the same name.

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using JalmeTro.MobileLibrary.Configuration;
 using JalmeTro.MobileLibrary.Localization;
-using JalmeTro.MobileLibrary.Errors;
 using JalmeTro.MobileForms.Common;
 using JalmeTro.MobileForms.Factories;
 using JalmeTro.MobileForms.Interfaces;

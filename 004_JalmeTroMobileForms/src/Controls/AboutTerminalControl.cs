@@ -10,7 +10,6 @@ namespace JalmeTro.MobileForms.Controls
     using JalmeTro.MobileForms.Factories;
     using JalmeTro.MobileForms.Interfaces;
     using JalmeTro.MobileForms.Managers;
-    using JalmeTro.MobileLibrary.SystemInformation;
     using JalmeTro.MobileLibrary.Localization;
     using JalmeTro.MobileLibrary.SystemManagement;
 

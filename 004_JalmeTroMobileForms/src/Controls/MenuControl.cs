@@ -14,11 +14,8 @@ namespace JalmeTro.MobileForms.Controls
     using JalmeTro.MobileForms.Factories;
     using JalmeTro.MobileForms.Interfaces;
     using JalmeTro.MobileLibrary;
-    using JalmeTro.MobileLibrary.Common;
     using JalmeTro.MobileLibrary.Configuration;
-    using JalmeTro.MobileLibrary.DAO;
     using JalmeTro.MobileLibrary.Localization;
-    using JalmeTro.MobileLibrary.TableRelay;
     using JalmeTro.MobileForms.Managers;
     using JalmeTro.MobileLibrary.SystemManagement;
     using Resco.Controls.AdvancedList;
@@ -192,7 +189,7 @@ namespace JalmeTro.MobileForms.Controls
                     // the setting is missing, empty or false, the menu is left without asking.
                     if (!String.IsNullOrEmpty(Configuration.AppSettings["ShowLogoffMessage"]) && Configuration.AppSettingsBool("ShowLogoffMessage"))
                     {
-                        if (Resco.MessageBox.MessageBoxWrapper.ShowYesCancel("Odhlásit?", true, new string[] { "Ano", "Ne" }))
+                        if (MessageBoxWrapper.ShowYesCancel("Odhlásit?", true, new string[] { "Ano", "Ne" }))
                         {
                             NavigationManager.PopControl(true);
                         }
@@ -242,7 +239,7 @@ namespace JalmeTro.MobileForms.Controls
                         if (menuList.SelectedRow["confirmmessage"] != null
                             && menuList.SelectedRow["link"].ToString() != String.Empty)
                         {
-                            doNavigate = Resco.MessageBox.MessageBoxWrapper.ShowYesCancel(menuList.SelectedRow["confirmmessage"].ToString(), true,
+                            doNavigate = MessageBoxWrapper.ShowYesCancel(menuList.SelectedRow["confirmmessage"].ToString(), true,
                                     new string[] { JalmeTro.MobileLibrary.Localization.Localization.Text("Ano"), JalmeTro.MobileLibrary.Localization.Localization.Text("Ne") });
                         }
                         else

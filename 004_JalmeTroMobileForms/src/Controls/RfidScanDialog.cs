@@ -209,7 +209,7 @@ namespace JalmeTro.MobileForms.Controls
             // Single mode, or at most one tag, accepts every item at once. Results then refers to
             // the same list as Items, and it is empty when no tag was read. Otherwise the dialog
             // stays open and the title asks the user to choose.
-            if (status == RfidScanStatus.single || items.Count <= 1)
+            if (status == RfidScanStatus.enabledSingleValue || items.Count <= 1)
             {
                 Results = items;
                 DialogResult = DialogResult.OK;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Reflection;
 using JalmeTro.MobileLibrary.Configuration;
-using JalmeTro.MobileLibrary.Errors;
 
 namespace JalmeTro.MobileForms.Managers
 {
