@@ -37,6 +37,7 @@ namespace KCollect.Context
         public CodeBook FoundCodeBookItem { get => foundCodeBookItem; set => foundCodeBookItem = value; }
         public IRepository Repository { get => repository; set => repository = value; }
         public LoadActionResult LastLoadActionResult { get => lastLoadActionResult; set => lastLoadActionResult = value; }
+        public Dictionary<string, CodeBook> CurrentCodebookItems { get; set; } = new Dictionary<string, CodeBook>();
         #endregion
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using JalmeTro.MobileForms;
-using KCollect.Model;
-using KCollect.Configuration;
 using System.IO;
 using System.Security.Cryptography;
 using JalmeTro.MobileForms.Managers;

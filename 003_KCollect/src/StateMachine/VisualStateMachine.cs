@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.Reflection;
 using KCollect.Context;
 using KCollect.Library.StateMachine;
-using JalmeTro.MobileForms.Transport;
 
 
 namespace KCollect.StateMachine
@@ -77,7 +76,7 @@ namespace KCollect.StateMachine
                                 }
 
                                 if (CurrentState.HasAutoTransition())
-                                    NextState(ActivationCondition.Auto, ref context);
+                                    NextState(ActivationCondition.AutoActivate, ref context);
 
                                 return true;
                             }
