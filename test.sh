@@ -3,9 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-# Mono, libgdiplus (System.Drawing) and Xvfb from Debian, where missing
+# Mono, libgdiplus (System.Drawing), Xvfb and sqlite3 (the empty database) from Debian, where missing
 missing=()
-for package in mono-complete libgdiplus xvfb xauth; do
+for package in mono-complete libgdiplus xvfb xauth sqlite3; do
     dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
 done
 if [ ${#missing[@]} -gt 0 ]; then

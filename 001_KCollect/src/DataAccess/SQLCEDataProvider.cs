@@ -630,7 +630,7 @@ namespace KCollect.DataAccess
                 header.Text6 = itemRow.IsText6Null() ? "" : itemRow.Text6;
                 header.Int1 = itemRow.IsInt1Null() ? 0 : itemRow.Int1;
                 header.Decimal1 = itemRow.IsDecimal1Null() ? 0 : itemRow.Decimal1;
-                header.DateCreated = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1;
+                header.DateCreated = itemRow.IsDateCreatedNull() ? DateTime.MinValue : itemRow.DateCreated;
                 header.DateTime1 = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1;
                 header.DateTime2 = itemRow.IsDateTime2Null() ? DateTime.MinValue : itemRow.DateTime2;
                 // ItemCount is whatever the adapter row carries; a NULL becomes 0.
@@ -663,7 +663,7 @@ namespace KCollect.DataAccess
                             Int2 = itemRow2.IsInt2Null() ? 0 : itemRow2.Int2,
                             Decimal1 = itemRow2.IsDecimal1Null() ? 0 : itemRow2.Decimal1,
                             Decimal2 = itemRow2.IsDecimal2Null() ? 0 : itemRow2.Decimal2,
-                            DateCreated = itemRow2.IsDateTime1Null() ? DateTime.MinValue : itemRow2.DateTime1,
+                            DateCreated = itemRow2.IsDateCreatedNull() ? DateTime.MinValue : itemRow2.DateCreated,
                             DateTime1 = itemRow2.IsDateTime1Null() ? DateTime.MinValue : itemRow2.DateTime1,
                             DateTime2 = itemRow2.IsDateTime2Null() ? DateTime.MinValue : itemRow2.DateTime2,
                             IdUser = itemRow2.IsUserIdNull() ? 0 : itemRow2.UserId,
@@ -717,7 +717,7 @@ namespace KCollect.DataAccess
                         header.Text6 = a.IsText6Null() ? "" : a.Text6;
                         header.Int1 = a.IsInt1Null() ? 0 : a.Int1;
                         header.Decimal1 = a.IsDecimal1Null() ? 0 : a.Decimal1;
-                        header.DateCreated = a.IsDateTime1Null() ? DateTime.MinValue : a.DateTime1;
+                        header.DateCreated = a.IsDateCreatedNull() ? DateTime.MinValue : a.DateCreated;
                         header.DateTime1 = a.IsDateTime1Null() ? DateTime.MinValue : a.DateTime1;
                         header.DateTime2 = a.IsDateTime2Null() ? DateTime.MinValue : a.DateTime2;
                         header.ItemCount = a.IsItemCountNull() ? 0 : a.ItemCount;
@@ -803,7 +803,7 @@ namespace KCollect.DataAccess
                     Text6 = itemRow.IsText6Null() ? "" : itemRow.Text6,
                     Int1 = itemRow.IsInt1Null() ? 0 : itemRow.Int1,
                     Decimal1 = itemRow.IsDecimal1Null() ? 0 : itemRow.Decimal1,
-                    DateCreated = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1,
+                    DateCreated = itemRow.IsDateCreatedNull() ? DateTime.MinValue : itemRow.DateCreated,
                     DateTime1 = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1,
                     DateTime2 = itemRow.IsDateTime2Null() ? DateTime.MinValue : itemRow.DateTime2
                 };
@@ -1156,7 +1156,7 @@ namespace KCollect.DataAccess
                     Int2 = a.IsInt2Null() ? 0 : a.Int2,
                     Decimal1 = a.IsDecimal1Null() ? 0 : a.Decimal1,
                     Decimal2 = a.IsDecimal2Null() ? 0 : a.Decimal2,
-                    DateCreated = a.IsDateTime1Null() ? DateTime.MinValue : a.DateTime1,
+                    DateCreated = a.IsDateCreatedNull() ? DateTime.MinValue : a.DateCreated,
                     DateTime1 = a.IsDateTime1Null() ? null : (DateTime?)a.DateTime1,
                     DateTime2 = a.IsDateTime2Null() ? null : (DateTime?)a.DateTime2,
                     IdUser = a.IsUserIdNull() ? 0 : a.UserId,
@@ -1190,6 +1190,7 @@ namespace KCollect.DataAccess
                     //BaseEntity
 
                     Id = itemRow.Id,
+                    IdQuestion = itemRow.QuestionId,
                     Type = itemRow.Type,
                     Text1 = itemRow.IsText1Null() ? "" : itemRow.Text1,
                     Text2 = itemRow.IsText2Null() ? "" : itemRow.Text2,
@@ -1201,7 +1202,7 @@ namespace KCollect.DataAccess
                     Int2 = itemRow.IsInt2Null() ? 0 : itemRow.Int2,
                     Decimal1 = itemRow.IsDecimal1Null() ? 0 : itemRow.Decimal1,
                     Decimal2 = itemRow.IsDecimal2Null() ? 0 : itemRow.Decimal2,
-                    DateCreated = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1,
+                    DateCreated = itemRow.IsDateCreatedNull() ? DateTime.MinValue : itemRow.DateCreated,
                     DateTime1 = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1,
                     DateTime2 = itemRow.IsDateTime2Null() ? DateTime.MinValue : itemRow.DateTime2,
                     IdUser = itemRow.IsUserIdNull() ? 0 : itemRow.UserId,
@@ -1254,7 +1255,7 @@ namespace KCollect.DataAccess
                         Int2 = a.IsInt2Null() ? 0 : a.Int2,
                         Decimal1 = a.IsDecimal1Null() ? 0 : a.Decimal1,
                         Decimal2 = a.IsDecimal2Null() ? 0 : a.Decimal2,
-                        DateCreated = a.IsDateTime1Null() ? DateTime.MinValue : a.DateTime1,
+                        DateCreated = a.IsDateCreatedNull() ? DateTime.MinValue : a.DateCreated,
                         DateTime1 = a.IsDateTime1Null() ? null : (DateTime?)a.DateTime1,
                         DateTime2 = a.IsDateTime2Null() ? null : (DateTime?)a.DateTime2,
                         IdUser = a.IsUserIdNull() ? 0 : a.UserId,
@@ -1315,7 +1316,7 @@ namespace KCollect.DataAccess
                         Int2 = a.IsInt2Null() ? 0 : a.Int2,
                         Decimal1 = a.IsDecimal1Null() ? 0 : a.Decimal1,
                         Decimal2 = a.IsDecimal2Null() ? 0 : a.Decimal2,
-                        DateCreated = a.IsDateTime1Null() ? DateTime.MinValue : a.DateTime1,
+                        DateCreated = a.IsDateCreatedNull() ? DateTime.MinValue : a.DateCreated,
                         DateTime1 = a.IsDateTime1Null() ? null : (DateTime?)a.DateTime1,
                         DateTime2 = a.IsDateTime2Null() ? null : (DateTime?)a.DateTime2,
                         IdUser = a.IsUserIdNull() ? 0 : a.UserId,
@@ -1397,6 +1398,7 @@ namespace KCollect.DataAccess
                 return new Item()
                 {
                     Id = itemRow.Id,
+                    IdQuestion = itemRow.QuestionId,
                     Type = itemRow.Type,
                     Text1 = itemRow.IsText1Null() ? "" : itemRow.Text1,
                     Text2 = itemRow.IsText2Null() ? "" : itemRow.Text2,
@@ -1408,7 +1410,7 @@ namespace KCollect.DataAccess
                     Int2 = itemRow.IsInt2Null() ? 0 : itemRow.Int2,
                     Decimal1 = itemRow.IsDecimal1Null() ? 0 : itemRow.Decimal1,
                     Decimal2 = itemRow.IsDecimal2Null() ? 0 : itemRow.Decimal2,
-                    DateCreated = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1,
+                    DateCreated = itemRow.IsDateCreatedNull() ? DateTime.MinValue : itemRow.DateCreated,
                     DateTime1 = itemRow.IsDateTime1Null() ? DateTime.MinValue : itemRow.DateTime1,
                     DateTime2 = itemRow.IsDateTime2Null() ? DateTime.MinValue : itemRow.DateTime2,
                     IdUser = itemRow.IsUserIdNull() ? 0 : itemRow.UserId,

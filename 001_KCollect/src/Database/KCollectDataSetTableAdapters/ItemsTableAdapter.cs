@@ -185,10 +185,8 @@ namespace KCollect.Database.KCollectDataSetTableAdapters {
             // Created lazily. The same connection is shared by the adapter commands and every
             // command in the collection.
             this._connection = new global::System.Data.SqlServerCe.SqlCeConnection();
-            // The database file is expected next to the executing assembly: the directory part of
-            // its CodeBase plus KCollectData.sdf.
-            this._connection.ConnectionString = ("Data Source =" 
-                        + (global::System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\KCollectData.sdf;"));
+            // The database file is the one the program's settings name.
+            this._connection.ConnectionString = JalmeTro.MobileLibrary.Configuration.Configuration.GetConnectionString();
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,4 +1,4 @@
-namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
+namespace KCollect.Database.KCollectDataSetTableAdapters {
     /// <summary>
     ///Represents the connection and commands used to retrieve and save data.
     ///</summary>
@@ -126,9 +126,8 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void InitConnection() {
             this._connection = new global::System.Data.SqlServerCe.SqlCeConnection();
-            // The database file is expected next to the executing assembly. Its folder is taken
-            // from the CodeBase path, and QuadeLiaData.sdf is appended to it.
-            this._connection.ConnectionString =  "Data Source =" + System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\QuadeLiaData.sdf;";
+            // The database file is the one the program's settings name.
+            this._connection.ConnectionString = JalmeTro.MobileLibrary.Configuration.Configuration.GetConnectionString();
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -264,11 +263,11 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         }
 
         /// <summary>
-        /// Fill a QuadeLiaDataSet.HeadersDataTable
+        /// Fill a KCollectDataSet.HeadersDataTable
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, true)]
-        public virtual int Fill(QuadeLiaDataSet.HeadersDataTable dataTable) {
+        public virtual int Fill(KCollectDataSet.HeadersDataTable dataTable) {
             // Returns the number of rows the adapter loaded. This may be 0 on an empty Headers
             // table.
             this.Adapter.SelectCommand = this.CommandCollection[0];
@@ -281,20 +280,20 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, true)]
-        public virtual QuadeLiaDataSet.HeadersDataTable GetData() {
+        public virtual KCollectDataSet.HeadersDataTable GetData() {
             // A new table is created on each call, so ClearBeforeFill has no effect here.
             this.Adapter.SelectCommand = this.CommandCollection[0];
-            QuadeLiaDataSet.HeadersDataTable dataTable = new QuadeLiaDataSet.HeadersDataTable();
+            KCollectDataSet.HeadersDataTable dataTable = new KCollectDataSet.HeadersDataTable();
             this.Adapter.Fill(dataTable);
             return dataTable;
         }
         
         /// <summary>
-        /// Fill a QuadeLiaDataSet.HeadersDataTable
+        /// Fill a KCollectDataSet.HeadersDataTable
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, false)]
-        public virtual int FillById(QuadeLiaDataSet.HeadersDataTable dataTable, int id) {
+        public virtual int FillById(KCollectDataSet.HeadersDataTable dataTable, int id) {
             // Parameters are set by position, and index 0 is @id. An unknown id gives 0 rows
             // rather than an error.
             this.Adapter.SelectCommand = this.CommandCollection[3];
@@ -308,20 +307,20 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
-        public virtual QuadeLiaDataSet.HeadersDataTable GetDataById(int id) {
+        public virtual KCollectDataSet.HeadersDataTable GetDataById(int id) {
             this.Adapter.SelectCommand = this.CommandCollection[3];
             ((global::System.Data.SqlServerCe.SqlCeParameter)(this.Adapter.SelectCommand.Parameters[0])).Value = ((int)(id));
-            QuadeLiaDataSet.HeadersDataTable dataTable = new QuadeLiaDataSet.HeadersDataTable();
+            KCollectDataSet.HeadersDataTable dataTable = new KCollectDataSet.HeadersDataTable();
             this.Adapter.Fill(dataTable);
             return dataTable;
         }
         
         /// <summary>
-        /// Fill a QuadeLiaDataSet.HeadersDataTable
+        /// Fill a KCollectDataSet.HeadersDataTable
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, false)]
-        public virtual int FillByLastRecord(QuadeLiaDataSet.HeadersDataTable dataTable) {
+        public virtual int FillByLastRecord(KCollectDataSet.HeadersDataTable dataTable) {
             // Must run on the same open connection as the preceding insert, because of @@IDENTITY.
             this.Adapter.SelectCommand = this.CommandCollection[4];
             if ((this.ClearBeforeFill == true)) {
@@ -333,19 +332,19 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
-        public virtual QuadeLiaDataSet.HeadersDataTable GetDataByLastRecord() {
+        public virtual KCollectDataSet.HeadersDataTable GetDataByLastRecord() {
             this.Adapter.SelectCommand = this.CommandCollection[4];
-            QuadeLiaDataSet.HeadersDataTable dataTable = new QuadeLiaDataSet.HeadersDataTable();
+            KCollectDataSet.HeadersDataTable dataTable = new KCollectDataSet.HeadersDataTable();
             this.Adapter.Fill(dataTable);
             return dataTable;
         }
         
         /// <summary>
-        /// Fill a QuadeLiaDataSet.HeadersDataTable
+        /// Fill a KCollectDataSet.HeadersDataTable
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, false)]
-        public virtual int FillByText1(QuadeLiaDataSet.HeadersDataTable dataTable, string type, string text1) {
+        public virtual int FillByText1(KCollectDataSet.HeadersDataTable dataTable, string type, string text1) {
             // SelectCommand is switched before the null check, so a thrown ArgumentNullException
             // still leaves the adapter pointing at this query.
             this.Adapter.SelectCommand = this.CommandCollection[5];
@@ -375,7 +374,7 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
-        public virtual QuadeLiaDataSet.HeadersDataTable GetDataByText1(string type, string text1) {
+        public virtual KCollectDataSet.HeadersDataTable GetDataByText1(string type, string text1) {
             this.Adapter.SelectCommand = this.CommandCollection[5];
             // Same rule as FillByText1: type must not be null.
             if ((type == null)) {
@@ -390,17 +389,17 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
             else {
                 ((global::System.Data.SqlServerCe.SqlCeParameter)(this.Adapter.SelectCommand.Parameters[1])).Value = ((string)(text1));
             }
-            QuadeLiaDataSet.HeadersDataTable dataTable = new QuadeLiaDataSet.HeadersDataTable();
+            KCollectDataSet.HeadersDataTable dataTable = new KCollectDataSet.HeadersDataTable();
             this.Adapter.Fill(dataTable);
             return dataTable;
         }
         
         /// <summary>
-        /// Fill a QuadeLiaDataSet.HeadersDataTable
+        /// Fill a KCollectDataSet.HeadersDataTable
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Fill, false)]
-        public virtual int FillByText2(QuadeLiaDataSet.HeadersDataTable dataTable, string type, string text2) {
+        public virtual int FillByText2(KCollectDataSet.HeadersDataTable dataTable, string type, string text2) {
             this.Adapter.SelectCommand = this.CommandCollection[6];
             // Type is required. A null text2 is sent as DBNull and matches no row.
             if ((type == null)) {
@@ -424,7 +423,7 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Select, false)]
-        public virtual QuadeLiaDataSet.HeadersDataTable GetDataByText2(string type, string text2) {
+        public virtual KCollectDataSet.HeadersDataTable GetDataByText2(string type, string text2) {
             this.Adapter.SelectCommand = this.CommandCollection[6];
             // Same rule as FillByText2.
             if ((type == null)) {
@@ -439,7 +438,7 @@ namespace QuadeLia.Database.QuadeLiaDataSetTableAdapters {
             else {
                 ((global::System.Data.SqlServerCe.SqlCeParameter)(this.Adapter.SelectCommand.Parameters[1])).Value = ((string)(text2));
             }
-            QuadeLiaDataSet.HeadersDataTable dataTable = new QuadeLiaDataSet.HeadersDataTable();
+            KCollectDataSet.HeadersDataTable dataTable = new KCollectDataSet.HeadersDataTable();
             this.Adapter.Fill(dataTable);
             return dataTable;
         }

@@ -1,10 +1,10 @@
-namespace QuadeLia.Database {
+namespace KCollect.Database {
     
     
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    public partial class QuadeLiaDataSet : global::System.Data.DataSet {
+    public partial class KCollectDataSet : global::System.Data.DataSet {
         
         /// <summary>
         ///Represents strongly named DataRow class.

@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using KCollect.DataAccess;
+using KCollect.Entities;
+using Xunit;
+
+namespace Tests
+{
+    public class DataProviderTests
+    {
+        [Fact]
+        public void HeadersAndItemsAreSavedFoundAndDeleted()
+        {
+            var provider = new SQLCEDataProvider(Database.Create());
+            Header header = provider.InsertHeader(new Header { Type = "Doc", Text1 = "D1", Text2 = "x", Int1 = 3, Decimal1 = 1.5m });
+            Assert.True(header.Id > 0);
+            Assert.True(header.DateCreated > DateTime.Now.AddMinutes(-1));
+            Header other = provider.InsertHeader(new Header { Type = "Doc", Text1 = "D2" });
+
+            header.Text2 = "y";
+            Assert.True(provider.UpdateHeader(header));
+            Assert.Equal("y", provider.GetHeaderById(header.Id).Text2);
+            Assert.False(provider.UpdateHeader(new Header { Id = 999, Type = "Doc" }));
+
+            Item first = provider.InsertItem(new Item { IdQuestion = "1", Type = "Line", Text1 = "A", Text3 = "c'1", IdHeader = header.Id, Int1 = 2 });
+            provider.InsertItem(new Item { IdQuestion = "2", Type = "Line", Text1 = "B", IdHeader = header.Id });
+            provider.InsertItem(new Item { IdQuestion = "1", Type = "Line", Text1 = "A", IdHeader = other.Id });
+            Assert.Equal(header.Id, first.IdHeader);
+            first.Int1 = 5;
+            Assert.True(provider.UpdateItem(first));
+            Assert.Equal(5, provider.GetItemById(first.Id).Int1);
+
+            Header read = provider.GetHeaderById(header.Id);
+            Assert.Equal(new[] { "A", "B" }, read.Items.Select(i => i.Text1).ToArray());
+            Assert.Equal(new[] { 1, 2 }, provider.GetItemsByHeaderId(header.Id).Select(i => i.HeaderRank).ToArray());
+            Assert.Equal(2, provider.FindHeaderByProperty("Doc", "Text1", "D1").Single().ItemCount);
+            Assert.Equal(header.Id, provider.FindHeaderByProperty("Doc", "Int1", "3").Single().Id);
+            Assert.Equal(2, provider.GetAllHeaders("Doc").Count());
+            Assert.Equal(new[] { "Doc" }, provider.GetHeaderTypes().ToArray());
+            Assert.Equal(new[] { "Line" }, provider.GetItemTypes().ToArray());
+
+            Assert.Equal(2, provider.FindItemByProperty("Line", "Text1", "A").Count);
+            Assert.Equal(first.Id, provider.FindItemByPropertyInHeader(header.Id, "Line", "Text1", "A").Single().Id);
+            Assert.Empty(provider.FindItemByPropertyInHeader(other.Id, "Line", "Text1", "B"));
+            Assert.Equal(first.Id, provider.FindItemByPropertyInHeader(header.Id, "Line", "Text3", "c'1").Single().Id);
+
+            Assert.True(provider.DeleteItem(first.Id));
+            Assert.False(provider.DeleteItem(first.Id));
+            Assert.Equal(2, provider.DeleteHeaderWithItems(header.Id));
+            Assert.Equal(0, provider.DeleteHeaderWithItems(header.Id));
+            Assert.Null(provider.GetHeaderById(header.Id));
+        }
+
+        [Fact]
+        public void CodeBooksAreFoundByText1AndByOtherColumns()
+        {
+            string connection = Database.Create();
+            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1, Text2, Text3, Int1) VALUES (@p0, @p1, @p2, @p3, @p4)", "Users", "jan", "Jan", "O'Neil", 7);
+            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1, Text2, Text3, Int1) VALUES (@p0, @p1, @p2, @p3, @p4)", "Users", "eva", "Eva", "x", 8);
+            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1) VALUES (@p0, @p1)", "Goods", "jan");
+            var provider = new SQLCEDataProvider(connection);
+
+            CodeBook jan = provider.FindCodeBookByProperty("Users", "Text1", "jan").Single();
+            Assert.Equal("Jan", jan.Text2);
+            Assert.Equal(7, provider.GetCodeBookById(jan.Id).Int1);
+            Assert.Equal("eva", provider.FindCodeBookByProperty("Users", "Text2", "Eva").Single().Text1);
+            Assert.Equal(jan.Id, provider.FindCodeBookByProperty("Users", "Text3", "O'Neil").Single().Id);
+            Assert.Empty(provider.FindCodeBookByProperty("Users", "Int1", "9"));
+            Assert.Equal(new[] { "jan", "eva" }, provider.GetAllCodeBookItems("Users", "Text1 DESC").Select(c => c.Text1).ToArray());
+            Assert.Equal(2, provider.GetAllCodeBookItems("Users").Count());
+            Assert.Equal(new[] { "Goods", "Users" }, provider.GetCodeBookTypes().ToArray());
+            Assert.Null(provider.GetCodeBookById(999));
+        }
+
+        [Fact]
+        public void BadColumnNamesAndSortExpressionsAreRejected()
+        {
+            var provider = new SQLCEDataProvider(Database.Create());
+            Assert.Throws<ArgumentException>(() => provider.FindHeaderByProperty("Doc", "Text3 = '' OR 1=1 --", "x"));
+            Assert.Throws<ArgumentException>(() => provider.FindItemByProperty("Line", "1Text", "x"));
+            Assert.Throws<ArgumentException>(() => provider.FindCodeBookByProperty("Users", "a..b", "x"));
+            Assert.Throws<ArgumentException>(() => provider.FindCodeBookByProperty("Users", "", "x"));
+            Assert.Throws<ArgumentException>(() => provider.GetAllCodeBookItems("Users", "Text1 DESC NULLS"));
+            Assert.Throws<ArgumentException>(() => provider.GetAllHeaders("Doc", "Text1,,Id"));
+            Assert.Throws<ArgumentException>(() => provider.GetAllItems("Line", "Text1 UP"));
+            Assert.Empty(provider.FindItemByProperty("Line", "[Text3]", "x"));
+        }
+    }
+}
