@@ -55,20 +55,20 @@ namespace Tests
         public void CodeBooksAreFoundByText1AndByOtherColumns()
         {
             string connection = Database.Create();
-            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1, Text2, Text3, Int1) VALUES (@p0, @p1, @p2, @p3, @p4)", "Users", "jan", "Jan", "O'Neil", 7);
-            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1, Text2, Text3, Int1) VALUES (@p0, @p1, @p2, @p3, @p4)", "Users", "eva", "Eva", "x", 8);
+            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1, Text2, Text3, Int1) VALUES (@p0, @p1, @p2, @p3, @p4)", "Staff", "jan", "Jan", "O'Neil", 7);
+            Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1, Text2, Text3, Int1) VALUES (@p0, @p1, @p2, @p3, @p4)", "Staff", "eva", "Eva", "x", 8);
             Database.Execute(connection, "INSERT INTO CodeBooks (Type, Text1) VALUES (@p0, @p1)", "Goods", "jan");
             var provider = new SQLCEDataProvider(connection);
 
-            CodeBook jan = provider.FindCodeBookByProperty("Users", "Text1", "jan").Single();
+            CodeBook jan = provider.FindCodeBookByProperty("Staff", "Text1", "jan").Single();
             Assert.Equal("Jan", jan.Text2);
             Assert.Equal(7, provider.GetCodeBookById(jan.Id).Int1);
-            Assert.Equal("eva", provider.FindCodeBookByProperty("Users", "Text2", "Eva").Single().Text1);
-            Assert.Equal(jan.Id, provider.FindCodeBookByProperty("Users", "Text3", "O'Neil").Single().Id);
-            Assert.Empty(provider.FindCodeBookByProperty("Users", "Int1", "9"));
-            Assert.Equal(new[] { "jan", "eva" }, provider.GetAllCodeBookItems("Users", "Text1 DESC").Select(c => c.Text1).ToArray());
-            Assert.Equal(2, provider.GetAllCodeBookItems("Users").Count());
-            Assert.Equal(new[] { "Goods", "Users" }, provider.GetCodeBookTypes().ToArray());
+            Assert.Equal("eva", provider.FindCodeBookByProperty("Staff", "Text2", "Eva").Single().Text1);
+            Assert.Equal(jan.Id, provider.FindCodeBookByProperty("Staff", "Text3", "O'Neil").Single().Id);
+            Assert.Empty(provider.FindCodeBookByProperty("Staff", "Int1", "9"));
+            Assert.Equal(new[] { "jan", "eva" }, provider.GetAllCodeBookItems("Staff", "Text1 DESC").Select(c => c.Text1).ToArray());
+            Assert.Equal(2, provider.GetAllCodeBookItems("Staff").Count());
+            Assert.Equal(new[] { "Goods", "Staff", "Users" }, provider.GetCodeBookTypes().ToArray());
             Assert.Null(provider.GetCodeBookById(999));
         }
 
@@ -78,9 +78,9 @@ namespace Tests
             var provider = new SQLCEDataProvider(Database.Create());
             Assert.Throws<ArgumentException>(() => provider.FindHeaderByProperty("Doc", "Text3 = '' OR 1=1 --", "x"));
             Assert.Throws<ArgumentException>(() => provider.FindItemByProperty("Line", "1Text", "x"));
-            Assert.Throws<ArgumentException>(() => provider.FindCodeBookByProperty("Users", "a..b", "x"));
-            Assert.Throws<ArgumentException>(() => provider.FindCodeBookByProperty("Users", "", "x"));
-            Assert.Throws<ArgumentException>(() => provider.GetAllCodeBookItems("Users", "Text1 DESC NULLS"));
+            Assert.Throws<ArgumentException>(() => provider.FindCodeBookByProperty("Staff", "a..b", "x"));
+            Assert.Throws<ArgumentException>(() => provider.FindCodeBookByProperty("Staff", "", "x"));
+            Assert.Throws<ArgumentException>(() => provider.GetAllCodeBookItems("Staff", "Text1 DESC NULLS"));
             Assert.Throws<ArgumentException>(() => provider.GetAllHeaders("Doc", "Text1,,Id"));
             Assert.Throws<ArgumentException>(() => provider.GetAllItems("Line", "Text1 UP"));
             Assert.Empty(provider.FindItemByProperty("Line", "[Text3]", "x"));

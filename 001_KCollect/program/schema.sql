@@ -57,3 +57,7 @@ CREATE TABLE Items (
     HeaderId INT
 );
 CREATE INDEX IX_Item_Text1 ON Items (Text1);
+
+-- The first user, so that a new terminal can log in: admin, password "heslo" (SHA1 with the
+-- passwordSalt setting, as AuthenticationMethod SHA1 checks it).
+INSERT INTO CodeBooks (Type, Text1, Text2, Text3) VALUES ('Users', 'admin', 'ADMIN01', 'jkzwDOCkjV0uBwg/4xK9dxdV/y4=');

@@ -28,8 +28,6 @@ namespace KCollect
         [MTAThread]
         static void Main()
         {
-            // Debugger.Launch runs on every start.
-            Debugger.Launch();
             form = new BaseMainForm(true);
             RegisterControls();
             // If no app settings are loaded, no control is pushed and the form never runs.
@@ -58,6 +56,7 @@ namespace KCollect
         {
             MenuControl.Register();
             AboutControl.Register();
+            AboutTerminalControl.Register();
             HeaderListControl.Register();
             StateMachineControl.Register();
             SyncControl.Register();

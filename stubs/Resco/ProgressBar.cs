@@ -10,6 +10,16 @@ namespace Resco.Controls.ProgressBar
 
     public enum ProgressBarBarStyle { Solid }
 
+    public enum FillDirection { Horizontal, Vertical }
+
+    /// <summary>A gradient's colours; the stand-in draws the bar in its BarColor alone.</summary>
+    public class GradientColor
+    {
+        public GradientColor(Color startColor, Color middleColor1, Color middleColor2, Color endColor, int startOffset, int endOffset, FillDirection direction)
+        {
+        }
+    }
+
     public class ProgressBar : Control
     {
         int value;
@@ -21,6 +31,10 @@ namespace Resco.Controls.ProgressBar
         public ProgressBarBarStyle BarStyle { get; set; }
 
         public bool ShowText { get; set; }
+
+        public GradientColor BackgroundGradientColor { get; set; }
+
+        public GradientColor BarGradientColor { get; set; }
 
         public Color BarColor
         {

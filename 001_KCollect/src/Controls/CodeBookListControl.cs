@@ -168,10 +168,10 @@ namespace KCollect.Controls
         {
             switch (button)
             {
-                case ControlButton.Cancel:
+                case ControlButton.Back:
                     NavigationManager.PopControl();
                     return;
-                case ControlButton.Enter:
+                case ControlButton.Next:
                     if (findList.SelectedRow != null)
                     {
                         // Text columns that come back null become empty strings; the date columns
@@ -219,13 +219,13 @@ namespace KCollect.Controls
         public ScanStatus ScanEvent(BarcodeScannerEventArgs data)
         {
             findTextBox.Text =  data.Data.Value;
-            return ScanStatus.ACTION_DONE;
+            return ScanStatus.enabled;
         }
 
         public event ScanStatusHandler ScanStatusEvent;
         public ScanStatus InitStatus
         {
-            get { return ScanStatus.ACTION_DONE; }
+            get { return ScanStatus.enabled; }
         }
        
 
@@ -260,7 +260,7 @@ namespace KCollect.Controls
             if (rowClicked)
             {
                 rowClicked = false;
-                ButtonPressed(ControlButton.Enter);
+                ButtonPressed(ControlButton.Next);
             }
         }
 

@@ -198,11 +198,11 @@ namespace KCollect.Controls
         {
             switch (button)
             {
-                case ControlButton.Cancel:
+                case ControlButton.Back:
                     NavigationManager.PopControl();
                     context = null;
                     return;
-                case ControlButton.Delete:
+                case ControlButton.Action1:
                     // The header and its items are deleted only after the user confirms;
                     // afterwards the list reloads unfiltered.
                     if (findList.SelectedRow != null &&
@@ -225,7 +225,7 @@ namespace KCollect.Controls
                             }
                         }  
                     break;
-                case ControlButton.Enter:
+                case ControlButton.Next:
                     // With no context, Enter opens the item list for the header only while the
                     // list has focus, so Enter in the search box just searches.
                     if (context == null)
@@ -294,13 +294,13 @@ namespace KCollect.Controls
         {
             findTextBox.Text = data.Data.Value;
             RefreshItems();
-            return ScanStatus.ACTION_DONE;
+            return ScanStatus.enabled;
         }
 
         public event ScanStatusHandler ScanStatusEvent;
         public ScanStatus InitStatus
         {
-            get { return ScanStatus.ACTION_DONE; }
+            get { return ScanStatus.enabled; }
         }
 
 
@@ -312,7 +312,7 @@ namespace KCollect.Controls
             if (rowClicked)
             {
                 rowClicked = false;
-                ButtonPressed(ControlButton.Enter);
+                ButtonPressed(ControlButton.Next);
             }
         }
 

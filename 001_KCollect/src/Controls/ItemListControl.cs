@@ -125,12 +125,12 @@ namespace KCollect.Controls
         {
             switch (button)
             {
-                case ControlButton.Exit:
+                case ControlButton.Back:
                     {
                         NavigationManager.PopControl();
                         break;
                     }
-                case ControlButton.Delete:
+                case ControlButton.Action1:
                     {
                         if (findList.SelectedRow != null)
                         {
@@ -156,7 +156,7 @@ namespace KCollect.Controls
                         break;
                     }
 
-                case ControlButton.Ok:
+                case ControlButton.Next:
                     {
                         // An ItemShowContext screen is for viewing and deleting only, so Ok never
                         // returns an item from it.
@@ -227,7 +227,7 @@ namespace KCollect.Controls
                 }
             }
             // Success is returned even when no list is loaded.
-            return ScanStatus.Success;
+            return ScanStatus.enabled;
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace KCollect.Controls
         /// </summary>
         public ScanStatus InitStatus
         {
-            get { return ScanStatus.Success; }
+            get { return ScanStatus.enabled; }
         }
 
         public event ScanStatusHandler ScanStatusEvent;

@@ -69,7 +69,7 @@ namespace KCollect.Controls
             }
         }
 
-        public bool InitControl(Context context)
+        public bool InitControl(JalmeTro.MobileForms.Common.Context context)
         {
             provider = ProviderFactory.GetProvider();
             // An empty user code book only raises a warning. The control still opens so that a
@@ -91,17 +91,17 @@ namespace KCollect.Controls
         {
             switch (button)
             {
-                case ControlButton.EXIT:
+                case ControlButton.Back:
                     {
                         Exit();
                         break;
                     }
-                case ControlButton.SYNC:
+                case ControlButton.Action1:
                     {
                         NavigationManager.PushControl("syncControl", new MenuContext { Parameter = "InitialImport" });
                         break;
                     }
-                case ControlButton.SAVE:
+                case ControlButton.Next:
                     {
                         // SAVE pressed in the user box only moves focus to the password box. Login
                         // is checked only from the password box.
@@ -159,7 +159,7 @@ namespace KCollect.Controls
                         .SingleOrDefault(a => function(passwordTextBox.Text, a.GetType().GetProperty(Configuration.AppSettings["Password"]).GetValue(a, null).ToString()));
                     if (user != null)
                     {
-                        Context ctx = new Context();
+                        JalmeTro.MobileForms.Common.Context ctx = new JalmeTro.MobileForms.Common.Context();
                         ctx.Parameters = new Dictionary<string, string>();
                         String k = userTextBox.Text;
                         ctx.Parameters.Add("userId", k);
@@ -223,7 +223,7 @@ namespace KCollect.Controls
             List<CodeBook> users = provider.FindCodeBookByProperty(Configuration.AppSettings["LoginCodeBookItem"], Configuration.AppSettings["ScanLogin"], data.Data.Value);
             if (users.Count > 0)
             {
-                Context ctx = new Context();
+                JalmeTro.MobileForms.Common.Context ctx = new JalmeTro.MobileForms.Common.Context();
                 ctx.Parameters = new Dictionary<string, string>();
                 CodeBook user = users.First();
                 String k = user.GetType().GetProperty(Configuration.AppSettings["Login"]).GetValue(user, null).ToString();
@@ -237,8 +237,8 @@ namespace KCollect.Controls
             }
             // The returned status depends only on ScanLoginEnabled, whether or not a user matched.
             if (!Configuration.AppSettingsBool("ScanLoginEnabled"))
-            { return ScanStatus.DISCARD_SCANNING; }
-            return ScanStatus.PROCESS_SCANNING;
+            { return ScanStatus.disabled; }
+            return ScanStatus.enabled;
         }
 
         public event ScanStatusHandler ScanStatusEvent;
@@ -248,8 +248,8 @@ namespace KCollect.Controls
             get
             {
                 if (!Configuration.AppSettingsBool("ScanLoginEnabled"))
-                { return ScanStatus.DISCARD_SCANNING; }
-                return ScanStatus.PROCESS_SCANNING;
+                { return ScanStatus.disabled; }
+                return ScanStatus.enabled;
             }
         }
 

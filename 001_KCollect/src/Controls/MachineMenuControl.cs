@@ -160,12 +160,12 @@ namespace KCollect.Controls
         {
             switch (button)
             {
-                case ControlButton.Exit:
+                case ControlButton.Back:
                     {
                         this.Navigate(button);
                         break;
                     }
-                case ControlButton.Ok:
+                case ControlButton.Next:
                     {
                         this.Navigate(button);
                         break;
@@ -175,11 +175,11 @@ namespace KCollect.Controls
 
         private void Navigate(ControlButton direction)
         {
-            if (direction == ControlButton.Exit)
+            if (direction == ControlButton.Back)
             {
                 NavigationManager.PopControl();
             }
-            else if (direction == ControlButton.Ok)
+            else if (direction == ControlButton.Next)
             {
                 MenuContext menuContext = new MenuContext { Parameter = this.menuList.SelectedRow["parameter"].ToString() };
 
@@ -205,14 +205,14 @@ namespace KCollect.Controls
                 if (this.menuList.DataRows.Count >= i + 1)
                 {
                     this.menuList.SelectedRow = this.menuList.DataRows[i];
-                    this.Navigate(ControlButton.Ok);
+                    this.Navigate(ControlButton.Next);
                 }
             }
         }
 
         private void menuList_DoubleClick(object sender, EventArgs e)
         {
-            this.Navigate(ControlButton.Ok);
+            this.Navigate(ControlButton.Next);
         }
 
         private void menuList_Click(object sender, EventArgs e)
@@ -227,7 +227,7 @@ namespace KCollect.Controls
             if (this.rowClicked)
             {
                 this.rowClicked = false;
-                this.Navigate(ControlButton.Ok);
+                this.Navigate(ControlButton.Next);
             }
         }
 

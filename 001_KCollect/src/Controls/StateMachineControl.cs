@@ -21,7 +21,6 @@ namespace KCollect.Controls
     using JalmeTro.MobileForms.Factories;
     using JalmeTro.MobileLibrary;
     using JalmeTro.MobileLibrary.Configuration;
-    using KCollect.Library.ExceptionHandling;
     using log4net;
 
     #endregion
@@ -136,7 +135,7 @@ namespace KCollect.Controls
                         Machine.LoadCustomActions(Configuration.AppSettings["advancedAssemblies"].Split(',').ToList());
 
                         //inicializace stavoveho automatu
-                        Machine.NextState(JalmeTro.MobileForms.ActivationCondition.OnLoad, ref this.context);
+                        Machine.NextState(JalmeTro.MobileForms.ActivationCondition.AutoActivate, ref this.context);
                         actualUiStackPanel.Focus();
                         RepaintVisualComponents(Machine.CurrentVisualState);
 
@@ -215,13 +214,13 @@ namespace KCollect.Controls
         {
             switch (button)
             {
-                case ControlButton.cfgButtonEscape:
+                case ControlButton.Back:
                     {
                         NavigationManager.PopControl();
 
                         break;
                     }
-                case ControlButton.cfgButtonSave:
+                case ControlButton.Action1:
                     {
                         if (transitions.Count > 0)
                         {
@@ -233,19 +232,19 @@ namespace KCollect.Controls
                             if (selectedIndex != null && selectedIndex >= 0 && selectedIndex < transitions.Count - 1)
                             {
                                 context.Parameter = transitions[selectedIndex.Value];
-                                Move(JalmeTro.MobileForms.ActivationCondition.OnFunctionKey);
+                                Move(JalmeTro.MobileForms.ActivationCondition.ManualActivate);
                             }
                         }
                         break;
                     }
-                case ControlButton.cfgKeyEnter:
+                case ControlButton.Next:
                     {
                         try
                         {
                             //pokud nemame prvek, kam jde focus, tak zkus potvrdit stav automatu
                             if (lastFocusabeControl == null || lastFocusabeControl.Focused || actualUiStackPanel.Focused)
                             {
-                                Move(JalmeTro.MobileForms.ActivationCondition.OnClick);
+                                Move(JalmeTro.MobileForms.ActivationCondition.EnterValue);
                             }
                             else
                             {
@@ -442,7 +441,7 @@ namespace KCollect.Controls
                     // Info items never take focus. For a grid panel only its first text box
                     // counts. Because the field is overwritten on each item, lastFocusabeControl
                     // ends up as the last focusable item on the page.
-                    if (item.VisualType != VisualType.cfgVTypeInfo)
+                    if (item.VisualType != VisualType.Label)
                     {
                         //uchova aktualné focusable control
                         if (control is UIGridPanel)
@@ -465,7 +464,7 @@ namespace KCollect.Controls
                     }
 
                     //registrace eventu pro button
-                    if (item.VisualType == VisualType.cfgVTypeButton)
+                    if (item.VisualType == VisualType.Button)
                     {
                         (control as UIButton).Click += new UIMouseEventHandler(StateMachineControl_Click);
                     }
@@ -491,13 +490,13 @@ namespace KCollect.Controls
                                     {
                                         switch (item.VisualType)
                                         {
-                                            case VisualType.cfgVTypeButtonChooseCodeBooklist:
+                                            case VisualType.CodeBookChoose:
                                                 (par as UIButton).Click += new UIMouseEventHandler(codeBookChooseButton_Click);
                                                 break;
-                                            case VisualType.cfgVTypeButtonChooseItemlist:
+                                            case VisualType.ItemChoose:
                                                 (par as UIButton).Click += new UIMouseEventHandler(itemChooseButton_Click);
                                                 break;
-                                            case VisualType.cfgVTypeButtonChooseHeaderlist:
+                                            case VisualType.HeaderChoose:
                                                 (par as UIButton).Click += new UIMouseEventHandler(headerChooseButton_Click);
                                                 break;
                                         }
@@ -573,7 +572,7 @@ namespace KCollect.Controls
                 transitions.Clear();
                 foreach (VisualTransition trans in state.Transitions)
                 {
-                    if (trans.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.OnFunctionKey)
+                    if (trans.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.ManualActivate)
                     {
                         transitions.Add(trans.ValidationParameter);
                     }
@@ -591,7 +590,7 @@ namespace KCollect.Controls
             // The button's text is handed to the machine in context.Parameter before the OnClick
             // move.
             context.Parameter = ((UIButton)sender).Text;
-            Move(JalmeTro.MobileForms.ActivationCondition.OnClick);
+            Move(JalmeTro.MobileForms.ActivationCondition.EnterValue);
         }
 
         private void codeBookChooseButton_Click(object sender, UIMouseEventArgs e)
@@ -644,7 +643,7 @@ namespace KCollect.Controls
             // OnFunctionKey and OnKeyDown moves skip validating and saving the fields. Every other
             // condition moves only if all mapped fields pass validation and are saved. A failed
             // validation shows its message and leaves the current state unchanged.
-            if (activationCondition == JalmeTro.MobileForms.ActivationCondition.OnFunctionKey || activationCondition == JalmeTro.MobileForms.ActivationCondition.OnKeyDown
+            if (activationCondition == JalmeTro.MobileForms.ActivationCondition.ManualActivate || activationCondition == JalmeTro.MobileForms.ActivationCondition.KeyActivate
                 || SaveDataFromVisualComponents(Machine.CurrentVisualState))
             {
                 bool moved = Machine.NextState(activationCondition, ref context);
@@ -665,7 +664,7 @@ namespace KCollect.Controls
         JalmeTro.MobileForms.Interfaces.ScanStatusHandler scanStatusHandler;
         public JalmeTro.MobileForms.Interfaces.ScanStatus InitStatus
         {
-            get { return JalmeTro.MobileForms.Interfaces.ScanStatus.Ok; }
+            get { return JalmeTro.MobileForms.Interfaces.ScanStatus.enabled; }
         }
 
         /// <summary>
@@ -684,9 +683,9 @@ namespace KCollect.Controls
                     {
                         control.Text = data.Data.Value;
 
-                        if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.OnScan || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.OnScan).Count() > 0)
+                        if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
                         {
-                            Move(JalmeTro.MobileForms.ActivationCondition.OnScan);
+                            Move(JalmeTro.MobileForms.ActivationCondition.Scanner);
                         }
 
                         break;
@@ -703,9 +702,9 @@ namespace KCollect.Controls
                             {
                                 c.Text = data.Data.Value;
 
-                                if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.OnScan || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.OnScan).Count() > 0)
+                                if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
                                 {
-                                    Move(JalmeTro.MobileForms.ActivationCondition.OnScan);
+                                    Move(JalmeTro.MobileForms.ActivationCondition.Scanner);
                                     scan = true;
                                     break;
                                 }
@@ -717,7 +716,7 @@ namespace KCollect.Controls
                         break;
                 }
             }
-            return JalmeTro.MobileForms.Interfaces.ScanStatus.Ok;
+            return JalmeTro.MobileForms.Interfaces.ScanStatus.enabled;
         }
 
         /// <summary>
@@ -768,12 +767,12 @@ namespace KCollect.Controls
             // A key triggers a move only through an OnKeyDown transition whose ValidationParameter
             // names that key, compared case-insensitively. SingleOrDefault throws if more than one
             // transition matches. The key name goes to context.Parameter.
-            if (Machine.CurrentState.Transitions.SingleOrDefault(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.OnKeyDown
+            if (Machine.CurrentState.Transitions.SingleOrDefault(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.KeyActivate
                 && (e.KeyCode == (Keys)Enum.Parse(typeof(Keys), a.ValidationParameter, true)
                 )) != null)
             {
                 context.Parameter = e.KeyCode.ToString();
-                Move(JalmeTro.MobileForms.ActivationCondition.OnKeyDown);
+                Move(JalmeTro.MobileForms.ActivationCondition.KeyActivate);
             }
         }
         #endregion

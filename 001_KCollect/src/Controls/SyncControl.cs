@@ -61,7 +61,7 @@ namespace KCollect.Controls
       get { return pageName; }
     }
 
-    public bool InitControl(Context context)
+    public bool InitControl(JalmeTro.MobileForms.Common.Context context)
     {
       if (context is MenuContext)
       {
@@ -107,10 +107,10 @@ namespace KCollect.Controls
     {
       switch (button)
       {
-        case ControlButton.Cancel:
+        case ControlButton.Back:
           NavigationManager.PopControl();
           break;
-        case ControlButton.Back:
+        case ControlButton.Action1:
           // The result is the index into the option array, so 0 deletes code lists and 1 deletes
           // data. Index 2 ("Zrušit") and null do nothing.
           int? result = MessageBoxWrapper.ShowList("Smazání dat", "Smazání dat", new string[] { "Smazání číselníků", "Smazání dat aplikace", "Zrušit" });
@@ -127,7 +127,7 @@ namespace KCollect.Controls
               break;
           }
           break;
-        case ControlButton.Accept:
+        case ControlButton.Next:
           if (syncDocuments())
           {
             // Deleting local data is offered only after a successful sync whose direction includes
@@ -159,7 +159,7 @@ namespace KCollect.Controls
 
     public ScanStatus ScanEvent(BarcodeScannerEventArgs data)
     {
-      return ScanStatus.OK;
+      return ScanStatus.enabled;
     }
 
     /// <summary>
@@ -169,7 +169,7 @@ namespace KCollect.Controls
 
     public ScanStatus InitStatus
     {
-      get { return ScanStatus.OK; }
+      get { return ScanStatus.enabled; }
     }
 
     #endregion

@@ -1,17 +1,11 @@
 using System;
 using System.Linq;
 using JalmeTro;
-using Resco.Controls.CommonControls;
 using Resco.Controls.AdvancedList;
 using System.Drawing;
 using KCollect.StateMachine;
 using KCollect.Context;
-using KCollect.UIUtils;
-using KCollect.Enum;
 using Resco.UIElements;
-using Resco.Drawing;
-using KCollect.Business;
-using KCollect.Common;
 
 namespace KCollect.Controls
 {
@@ -32,7 +26,7 @@ namespace KCollect.Controls
             UIControl uIControl;
             switch (item.VisualType)
             {
-                case VisualType.Text:
+                case VisualType.TextBox:
                 case VisualType.Label:
                     var textBox = new UITextBox();
                     if (item.Lines > 1)
@@ -48,7 +42,7 @@ namespace KCollect.Controls
                     textBox.ForeColor = item.Color;
                     uIControl = textBox;
                     break;
-                case VisualType.Entry:
+                case VisualType.ComboBox:
                     var combo = new UIComboBox();
                     combo.Height = controlHeight;
                     // DropDownList keeps the user to listed values; free typing is not allowed.
@@ -56,7 +50,7 @@ namespace KCollect.Controls
                     combo.ForeColor = item.Color;
                     uIControl = combo;
                     break;
-                case VisualType.Check:
+                case VisualType.CheckBox:
                     var checkBox = new UICheckBox();
                     checkBox.ForeColor = item.Color;
                     uIControl = checkBox;
@@ -68,9 +62,9 @@ namespace KCollect.Controls
                     uIControl = button;
                     break;
                 // These three types share one layout: a text box and a "..." button side by side.
-                case VisualType.EntryBarcode:
-                case VisualType.ProgressBar:
-                case VisualType.Photo:
+                case VisualType.CodeBookChoose:
+                case VisualType.HeaderChoose:
+                case VisualType.ItemChoose:
                     var grid = new UIGridPanel();
                     ((UIGridPanel)grid).Columns.Add(new GridLinePosition(70, GridLineValueType.Percent, true));
                     ((UIGridPanel)grid).Columns.Add(new GridLinePosition(30, GridLineValueType.Percent, true));

@@ -1125,6 +1125,13 @@ namespace KCollect.Database {
                     return this.Rows.Count;
                 }
             }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public HeaderItemsRow this[int index] {
+                get {
+                    return ((HeaderItemsRow)(this.Rows[index]));
+                }
+            }
         }
     }
 }

@@ -1,6 +1,4 @@
-using KCollect.Forms;
 using KCollect.Library.Helper;
-using KCollectShared.Sync;
 using JalmeTro.MobileLibrary.FileProcessing;
 using JalmeTro.MobileLibrary.Configuration;
 using JalmeTro.MobileForms.Managers;

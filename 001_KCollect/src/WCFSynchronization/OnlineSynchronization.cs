@@ -4,7 +4,6 @@ using JalmeTro.MobileLibrary.FileProcessing;
 using KCollect.Database.KCollectDataSetTableAdapters;
 using KCollect.KCollectWCFService;
 using KCollect.DataAccess;
-using JalmeTro.Database;
 using JalmeTro.MobileLibrary.Configuration;
 using System.Data.SqlServerCe;
 using JalmeTro.MobileForms.Managers;

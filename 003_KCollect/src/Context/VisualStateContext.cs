@@ -38,6 +38,7 @@ namespace KCollect.Context
         public IRepository Repository { get => repository; set => repository = value; }
         public LoadActionResult LastLoadActionResult { get => lastLoadActionResult; set => lastLoadActionResult = value; }
         public Dictionary<string, CodeBook> CurrentCodebookItems { get; set; } = new Dictionary<string, CodeBook>();
+        public Dictionary<string, string> Parameters { get; set; }
         #endregion
     }
 }
