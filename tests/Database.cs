@@ -7,17 +7,14 @@ namespace Tests
     /// <summary>A fresh database file made from the shipped schema.</summary>
     public static class Database
     {
+        /// <summary>Makes the database and points the Database setting at it.</summary>
         public static string Create()
         {
-            Configuration.LoadConfig("app.config");
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sdf");
+            Configuration.LoadConfig("app.config");
+            Configuration.AppSettings["Database"] = path;
             string connectionString = "Data Source=" + path;
-            using (var connection = new SqlCeConnection(connectionString))
-            using (var command = new SqlCeCommand(File.ReadAllText(Path.Combine(Configuration.AppPath, "schema.sql")), connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            Execute(connectionString, File.ReadAllText(Path.Combine(Configuration.AppPath, "schema.sql")));
             return connectionString;
         }
 
