@@ -250,6 +250,12 @@ namespace Resco.Controls.AdvancedList
         void Select(int index)
         {
             selectedIndex = index;
+            // a BindingSource follows the selected row, as its current item
+            BindingSource binding = dataSource as BindingSource;
+            if (binding != null && index >= 0 && index < binding.Count)
+            {
+                binding.Position = index;
+            }
             if (index >= 0)
             {
                 if (index < topIndex)

@@ -340,6 +340,8 @@ namespace Resco.UIElements
 
         protected override void OnLayout(LayoutEventArgs e)
         {
+            if (Children == null)
+                return;
             int top = AutoScrollPosition.Y;
             int width = ClientSize.Width;
             foreach (UIElement child in Children)
@@ -371,6 +373,8 @@ namespace Resco.UIElements
 
         protected override void OnLayout(LayoutEventArgs e)
         {
+            if (Children == null)
+                return;
             foreach (UIElement child in Children)
             {
                 Point cell;
@@ -437,6 +441,8 @@ namespace Resco.UIElements.Controls
 
         protected override void OnLayout(LayoutEventArgs e)
         {
+            if (Children == null)
+                return;
             foreach (UIElement child in Children)
             {
                 child.SetBounds(0, 0, ClientSize.Width, ClientSize.Height);

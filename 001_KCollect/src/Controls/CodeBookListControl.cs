@@ -115,7 +115,7 @@ namespace KCollect.Controls
             InitializeComponent();
             try
             {
-                string path = Path.Combine(Configuration.AppPath, @"XML\codebookList.xml");
+                string path = Path.Combine(Configuration.AppPath, "XML/codebookList.xml");
                 findList.LoadXml(path);
 
                 var formStyles = XmlLoader.LoadConfiguration<FormStyles>("FormStyles");

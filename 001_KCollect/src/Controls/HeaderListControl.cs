@@ -132,7 +132,7 @@ namespace KCollect.Controls
             InitializeComponent();
             try
             {
-                string path = Path.Combine(Configuration.AppPath, @"XML\headerList.xml");
+                string path = Path.Combine(Configuration.AppPath, "XML/headerList.xml");
                 findList.LoadXml(path);
             }
             catch (Exception ex)

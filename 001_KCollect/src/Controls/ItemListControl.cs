@@ -55,7 +55,7 @@ namespace KCollect.Controls
             // If the row template fails to load, the error is only logged and the control is still
             // created.
             try { 
-            string template = Path.Combine(Configuration.AppPath,@"XML\itemList.xml");
+            string template = Path.Combine(Configuration.AppPath,"XML/itemList.xml");
             findList.LoadXml(template);
             }catch(Exception ex)
             { logger.Fatal("Nepodařilo se načíst template",ex); }

@@ -90,6 +90,15 @@ namespace KCollect.Controls
         {
             try
             {
+                // A MenuContext starts a new run on a fresh context with a new SQL CE provider and
+                // validation bound to it, before the starter's values are put into it.
+                if (context is MenuContext)
+                {
+                    InitContext();
+                    validation = new VisualValidation(this.context);
+                    validation.LoadFunctionsFormAssemblies(Configuration.AppSettings["advancedAssemblies"].Split(',').ToList());
+                }
+
                 // Values passed from the starter replace the current context values. A key that is
                 // already present is overwritten, not duplicated.
                 if (context.Parameters != null)
@@ -105,13 +114,10 @@ namespace KCollect.Controls
                     }
                 }
 
-                // A MenuContext starts a new run. It gets a fresh context with a new SQL CE
-                // provider, loads the machine from the path given relative to the configuration,
-                // and then applies the OnLoad transition.
+                // A MenuContext loads the machine from the path given relative to the
+                // configuration, and then applies the OnLoad transition.
                 if (context is MenuContext)
                 {
-                    InitContext();
-
                     MenuContext ctx = context as MenuContext;
                     if (ctx != null)
                     {
