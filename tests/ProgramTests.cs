@@ -130,9 +130,9 @@ namespace Tests
                 Assert.Same(menu, app.Screen);
 
                 Key(menu, Keys.D3);
-                Assert.Equal(new[] { "Otevřít mazání dat?" }, App.Answer(1, () => Key(menu, Keys.D4)));
+                Assert.Equal(new[] { "Spustit import i export?" }, App.Answer(1, () => Key(menu, Keys.D3)));
                 Assert.Same(menu, app.Screen);
-                App.Answer(0, () => Key(menu, Keys.D4));
+                App.Answer(0, () => Key(menu, Keys.D3));
                 Assert.IsType<SyncControl>(app.Screen);
             }
         }

@@ -412,6 +412,7 @@ namespace System.Data.SqlServerCe
         internal readonly List<object[]> Rows = new List<object[]>();
         readonly HashSet<int> changed = new HashSet<int>();
         int position = -1;
+        bool sought;
 
         internal SqlCeResultSet(SqlCeCommand command)
         {
@@ -462,15 +463,22 @@ namespace System.Data.SqlServerCe
 
         public int FieldCount { get { return columns.Count; } }
 
+        /// <summary>Moves to the next row; after a Seek it reads the row found.</summary>
         public bool Read()
         {
             changed.Clear();
+            if (sought)
+            {
+                sought = false;
+                return position < Rows.Count;
+            }
             return ++position < Rows.Count;
         }
 
         public bool ReadAbsolute(int index)
         {
             changed.Clear();
+            sought = false;
             position = index;
             return index >= 0 && index < Rows.Count;
         }
@@ -484,6 +492,7 @@ namespace System.Data.SqlServerCe
             if (found >= 0)
             {
                 position = found;
+                sought = true;
                 changed.Clear();
             }
             return found >= 0;

@@ -106,6 +106,8 @@ namespace KCollect.Files
             importersDictionary.Add("Položky", new ItemImporter());
 
             exportersDictionary.Add("HeaderItemsExporter", new HeaderItemsExporter());
+            exportersDictionary.Add("Hlavičky", new HeadersExporter());
+            exportersDictionary.Add("Položky", new ItemsExporter());
             
             // The empty key names the default processor, which applies when no processor name is
             // given; add-ons cannot take over this key.

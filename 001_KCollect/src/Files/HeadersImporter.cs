@@ -59,10 +59,10 @@ namespace KCollect.Files
         record.SetDateTime(10, DateTime.Now);
 
         DateTime dt = DateTime.MinValue;
-        if (FileHelper.TryParse(item["DateTime1"], out fData))
+        if (FileHelper.TryParse(item["DateTime1"], out dt))
           record.SetDateTime(11, dt);
 
-        if (FileHelper.TryParse(item["DateTime2"], out fData))
+        if (FileHelper.TryParse(item["DateTime2"], out dt))
           record.SetDateTime(12, dt);
 
         // KeepCurrentPosition leaves the cursor where it is, so repeated inserts do not move it.

@@ -84,11 +84,11 @@ namespace KCollect.Files
                 // Column 13 records the import time, not a value from the file.
                 record.SetDateTime(13, DateTime.Now);
                 DateTime tempDateVal = DateTime.MinValue;
-                if (FileHelper.TryParse(item["DateTime1"], out decVal))
+                if (FileHelper.TryParse(item["DateTime1"], out tempDateVal))
                 {
                     record.SetDateTime(14, tempDateVal);
                 }
-                if (FileHelper.TryParse(item["DateTime2"], out decVal))
+                if (FileHelper.TryParse(item["DateTime2"], out tempDateVal))
                 {
                     record.SetDateTime(15, tempDateVal);
                 }
