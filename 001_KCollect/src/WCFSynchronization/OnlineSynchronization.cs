@@ -211,7 +211,6 @@ namespace KCollect.WCFSynchronization
                         // FirstEqual finds the first matching row, and only that row is updated.
                         if (rsltSet.Seek(DbSeekOptions.FirstEqual, header.Text1))
                         {
-                            rsltSet.Read();
                             UpdateHeader(rsltSet, header);
                         }
                         else
@@ -424,6 +423,7 @@ namespace KCollect.WCFSynchronization
       else
         rec.SetDateTime(15, new DateTime(1900, 1, 1));
       rec.SetInt32(16, item.IdUser );
+      rec.SetInt32(17, item.IdHeader );
 
       rsltSet.Insert(rec, DbInsertOptions.KeepCurrentPosition);
     }
