@@ -3,9 +3,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-# Mono, libgdiplus (System.Drawing), Xvfb and sqlite3 (the empty database) from Debian, where missing
+# Mono, libgdiplus (System.Drawing), Xvfb, sqlite3 (the empty database) and openssl (a
+# certificate) from Debian, where missing
 missing=()
-for package in mono-complete libgdiplus xvfb xauth sqlite3; do
+for package in mono-complete libgdiplus xvfb xauth sqlite3 openssl ca-certificates; do
     dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
 done
 if [ ${#missing[@]} -gt 0 ]; then
@@ -14,6 +15,8 @@ if [ ${#missing[@]} -gt 0 ]; then
 fi
 
 dotnet build tests/Tests.csproj -nologo -v quiet
+# the accounting-server stand-in's certificate, trusted by this machine
+bash stubs/servers/FlexiBee/make-cert.sh bin/servers
 
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 log=$(mktemp)

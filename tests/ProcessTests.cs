@@ -31,7 +31,7 @@ namespace Tests
             return app;
         }
 
-        static void Key(Control screen, Keys key)
+        internal static void Key(Control screen, Keys key)
         {
             AdvancedList list = screen.Controls.OfType<AdvancedList>().FirstOrDefault() ?? App.Find<AdvancedList>(screen, "findList");
             typeof(Control).GetMethod("OnKeyDown", Any).Invoke(list, new object[] { new KeyEventArgs(key) });
@@ -39,7 +39,7 @@ namespace Tests
         }
 
         /// <summary>The fields of the state on screen, in order.</summary>
-        static List<UIElement> Fields(Control screen)
+        internal static List<UIElement> Fields(Control screen)
         {
             UIElementPanelControl host = screen.Controls.OfType<UIElementPanelControl>().Single();
             return ((UIStackPanel)host.Children.Single(p => p.Visible)).Children.ToList();
@@ -49,7 +49,7 @@ namespace Tests
         {
             Key(app.Screen, Keys.D1);
             Assert.IsType<MachineMenuControl>(app.Screen);
-            Key(app.Screen, Keys.D1);
+            Key(app.Screen, Keys.D2);
             return Assert.IsType<StateMachineControl>(app.Screen);
         }
 
@@ -97,7 +97,7 @@ namespace Tests
 
                 // the same document is not taken twice
                 app.Press("backButton");
-                Key(app.Screen, Keys.D1);
+                Key(app.Screen, Keys.D2);
                 document = (UITextBox)Fields(app.Screen)[0];
                 document.Text = "D-200";
                 document.Focus();

@@ -70,7 +70,7 @@ namespace KCollect_FlexiBee.CustomActions
             }
             catch (Exception e)
             {
-                return LoadActionResult.Failure;
+                return LoadActionResult.NotSuccess;
             }
             return LoadActionResult.Success;
         }
@@ -90,7 +90,7 @@ namespace KCollect_FlexiBee.CustomActions
                     return LoadActionResult.Success;
                 }
                 else
-                    return LoadActionResult.Failure;
+                    return LoadActionResult.NotSuccess;
             }
             else
                 throw new InvalidOperationException("Mapování v akci IsTypeParameterSet je chybně zadané!");

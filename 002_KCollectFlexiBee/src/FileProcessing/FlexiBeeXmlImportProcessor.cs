@@ -6,7 +6,6 @@ using JalmeTro.MobileLibrary.FileProcessing;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.IO;
-using JalmeTro.MobileLibrary.Extensions;
 using System.Xml;
 using JalmeTro.MobileLibrary.Configuration;
 using System.Xml.Serialization;
