@@ -148,6 +148,23 @@ namespace Tests
                 Assert.Equal("1.0", App.Find<Label>(about, "versionLabel").Text);
                 app.Press("backButton");
                 Assert.IsType<MenuControl>(app.Screen);
+
+                Key((MenuControl)app.Screen, Keys.D5);
+                var terminal = Assert.IsType<AboutTerminalControl>(app.Screen);
+                Assert.Equal(JalmeTro.MobileLibrary.SystemManagement.SystemManagement.GetPlatformName(), App.Find<Label>(terminal, "typeLabel").Text);
+            }
+        }
+
+        [Fact]
+        public void NotifyScreenShowsItsTextAndReturns()
+        {
+            using (var app = new App("menuControl"))
+            {
+                NavigationManager.PushControl("simpleNotifyControl", new MenuContext { Parameter = "Hotovo" });
+                var notify = Assert.IsType<SimpleNotifyControl>(app.Screen);
+                Assert.Equal("Hotovo", notify.Controls.OfType<Label>().Single().Text);
+                app.Press("okButton");
+                Assert.IsType<MenuControl>(app.Screen);
             }
         }
 
