@@ -54,10 +54,12 @@ namespace Tests
 
                 Header mine = provider.InsertHeader(new Header { Type = "Prijem", Text1 = "T-1" });
                 provider.InsertItem(new Item { IdQuestion = "1", Type = "Prijem", Text1 = "8590010", Int1 = 3, IdHeader = mine.Id });
+                // a header as the file import leaves it, without a user
+                Database.Execute(app.ConnectionString, "INSERT INTO Headers (Type, Text1) VALUES ('Prijem', 'N-1')");
                 sync = OnlineSync(app, port, "Export");
                 App.Answer(1, () => app.Press("okButton"));
                 Assert.Contains("Export úspěšně dokončen!", App.Find<System.Windows.Forms.TextBox>(sync, "statusTextBox").Text);
-                Assert.Equal(3, server.HeaderCount);
+                Assert.Equal(4, server.HeaderCount);
                 Assert.Equal(3, server.ItemCount);
             }
         }

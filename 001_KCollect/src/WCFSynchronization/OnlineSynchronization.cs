@@ -114,7 +114,7 @@ namespace KCollect.WCFSynchronization
                                   Text5 = a.IsText5Null() ? string.Empty : a.Text5,
                                   Text6 = a.IsText6Null() ? string.Empty : a.Text6,
                                   Type = a.Type,
-                                  UserId = a.UserId
+                                  UserId = a.IsUserIdNull() ? 0 : a.UserId
                                 };
 
               // All headers go in one call. A failed result turns into an exception, so items are
