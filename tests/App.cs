@@ -84,6 +84,15 @@ namespace Tests
             return shown;
         }
 
+        public static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         /// <summary>Navigation as a program that has just started: no screen yet.</summary>
         public static void ResetNavigation()
         {

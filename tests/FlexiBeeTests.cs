@@ -66,15 +66,6 @@ namespace Tests
             }
         }
 
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
         static string Sync(App app, string mode, int port, string password)
         {
             string config = Path.GetTempFileName();
@@ -93,7 +84,7 @@ namespace Tests
         [Fact]
         public void OperationsComeFromTheAccountingServerAndDocumentsGoToIt()
         {
-            int port = FreePort();
+            int port = App.FreePort();
             string certificate = Path.Combine(Configuration.AppPath, "../../bin/servers/flexibee.pfx");
             using (var server = new AccountingServer(port, certificate, Path.Combine(Configuration.AppPath, "flexibee-data.xml")))
             using (var app = new App("menuControl"))

@@ -15,15 +15,6 @@ namespace Tests
 {
     public class OnlineSyncTests
     {
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
         static SyncControl OnlineSync(App app, int port, string mode)
         {
             Configuration.AppSettings["IsSyncOnline"] = "true";
@@ -35,7 +26,7 @@ namespace Tests
         [Fact]
         public void ImportTakesWhatTheServiceHoldsAndExportSendsTheDocuments()
         {
-            int port = FreePort();
+            int port = App.FreePort();
             using (var server = new SyncServer(port, Path.Combine(Configuration.AppPath, "data.xml")))
             using (var app = new App("menuControl"))
             {
@@ -69,7 +60,7 @@ namespace Tests
         {
             using (var app = new App("menuControl"))
             {
-                SyncControl sync = OnlineSync(app, FreePort(), "Import");
+                SyncControl sync = OnlineSync(app, App.FreePort(), "Import");
                 app.Press("okButton");
                 Assert.Contains("Chyba importu:", App.Find<System.Windows.Forms.TextBox>(sync, "statusTextBox").Text);
             }
