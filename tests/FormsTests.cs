@@ -155,5 +155,29 @@ namespace Tests
             menu.ButtonPressed(ControlButton.Next);
             Assert.Equal("Import", Assert.IsType<MenuContext>(target.LastContext).Parameter);
         }
+
+        [Fact]
+        public void StatusBarShowsTheModifierKeysAsSet()
+        {
+            using (var form = new Form())
+            {
+                var bar = new MobileDeviceBar.MobileDeviceBar();
+                form.Controls.Add(bar);
+                form.Show();
+                Control alpha = bar.Controls.Find("AlphaKeyLabel", false).Single();
+                Control shift = bar.Controls.Find("ShiftKeyLabel", false).Single();
+
+                bar.AlphaNotification = true;
+                bar.KeyboardNotifyFormat = MobileDeviceBar.KeyboardNotifyFormatType.Short;
+                Assert.True(alpha.Visible);
+                Assert.Equal("A", alpha.Text);
+                Assert.False(shift.Visible);
+
+                bar.KeyboardNotifyFormat = MobileDeviceBar.KeyboardNotifyFormatType.Full;
+                Assert.Equal("Alpha", alpha.Text);
+                bar.KeyboardNotifyFormat = MobileDeviceBar.KeyboardNotifyFormatType.Hidden;
+                Assert.False(alpha.Visible);
+            }
+        }
     }
 }
