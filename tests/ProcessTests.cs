@@ -59,8 +59,8 @@ namespace Tests
             using (var app = StartWithData())
             {
                 StateMachineControl process = OpenProcess(app);
-                var document = (UITextBox)Fields(process)[0];
-                Assert.Equal("Hlavní sklad", Fields(process)[1].Text);
+                var document = (UITextBox)Fields(process)[1];
+                Assert.Equal("Hlavní sklad", Fields(process)[0].Text);
                 document.Focus();
                 process.ScanEvent(new BarcodeScannerEventArgs("D-200"));
 
@@ -98,7 +98,7 @@ namespace Tests
                 // the same document is not taken twice
                 app.Press("backButton");
                 Key(app.Screen, Keys.D2);
-                document = (UITextBox)Fields(app.Screen)[0];
+                document = (UITextBox)Fields(app.Screen)[1];
                 document.Text = "D-200";
                 document.Focus();
                 Assert.Equal(new[] { "Hlavička již byla zpracována" },
@@ -112,7 +112,7 @@ namespace Tests
             using (var app = StartWithData())
             {
                 StateMachineControl process = OpenProcess(app);
-                ((UITextBox)Fields(process)[0]).Focus();
+                ((UITextBox)Fields(process)[1]).Focus();
                 process.ScanEvent(new BarcodeScannerEventArgs("D-300"));
 
                 var choose = Fields(process)[0].Controls.OfType<UIButton>().Single();

@@ -424,6 +424,8 @@ namespace Resco.UIElements.Controls
     {
         public UIElementPanelControl()
         {
+            // the focus goes on to the elements it hosts
+            SetStyle(ControlStyles.Selectable, false);
             Children = new UIElementCollection(this);
         }
 
