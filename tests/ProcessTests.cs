@@ -117,7 +117,7 @@ namespace Tests
 
                 var choose = Fields(process)[0].Controls.OfType<UIButton>().Single();
                 choose.PerformClick();
-                var list = Assert.IsType<CodeBookListControl>(app.Screen);
+                Assert.IsType<CodeBookListControl>(app.Screen);
                 app.Press("okButton");
                 Assert.Same(process, app.Screen);
                 Assert.Equal("8590001", Fields(process)[0].Controls.OfType<UITextBox>().Single().Text);

@@ -26,9 +26,7 @@ namespace Tests
             App.ResetNavigation();
             string database = System.IO.Path.Combine(Configuration.AppPath, "kcollect.sdf");
             System.IO.File.Delete(database);
-            {
-                Database.Execute("Data Source=" + database, System.IO.File.ReadAllText(System.IO.Path.Combine(Configuration.AppPath, "schema.sql")));
-            }
+            Database.Execute("Data Source=" + database, System.IO.File.ReadAllText(System.IO.Path.Combine(Configuration.AppPath, "schema.sql")));
             object first = null;
             Form form = null;
             var timer = new System.Windows.Forms.Timer { Interval = 200 };

@@ -172,12 +172,6 @@ namespace Resco.UIElements
             FitText();
         }
 
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            FitText();
-        }
-
         public override string Text
         {
             get { return base.Text; }

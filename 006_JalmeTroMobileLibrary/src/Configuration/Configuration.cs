@@ -12,6 +12,7 @@ namespace JalmeTro.MobileLibrary.Configuration
     /// </summary>
     public static class Configuration
     {
+        static readonly string appPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         static string configPath;
         static NameValueCollection appSettings = new NameValueCollection();
 
@@ -20,7 +21,7 @@ namespace JalmeTro.MobileLibrary.Configuration
         /// </summary>
         public static string AppPath
         {
-            get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
+            get { return appPath; }
         }
 
         public static NameValueCollection AppSettings
