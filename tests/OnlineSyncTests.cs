@@ -40,8 +40,10 @@ namespace Tests
                 Assert.Contains("Importuji číselníky", status);
                 Assert.Contains("Import úspěšně dokončen!", status);
                 Assert.Equal("Jogurt bílý", provider.FindCodeBookByProperty("Goods", "Text1", "8590010").Single().Text2);
-                Assert.Equal("S3", provider.FindHeaderByProperty("Prijem", "Text1", "W-1").Single().Text3);
-                Assert.Equal(12, provider.FindItemByProperty("Prijem", "Text1", "8590010").Single().Int1);
+                Header office = provider.FindHeaderByProperty("Prijem", "Text1", "W-1").Single();
+                Assert.Equal("S3", office.Text3);
+                // the item list finds a document's items under the local Id of their header
+                Assert.Equal(12, provider.FindItemByProperty("Prijem", "HeaderId", office.Id.ToString()).Single().Int1);
 
                 Header mine = provider.InsertHeader(new Header { Type = "Prijem", Text1 = "T-1" });
                 provider.InsertItem(new Item { IdQuestion = "1", Type = "Prijem", Text1 = "8590010", Int1 = 3, IdHeader = mine.Id });

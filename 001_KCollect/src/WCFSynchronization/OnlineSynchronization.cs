@@ -194,6 +194,8 @@ namespace KCollect.WCFSynchronization
             {
                 conn.Open();
 
+                // the local Id of the row each header the service sent was written to, by its service Id
+                var headerIds = new System.Collections.Generic.Dictionary<int, int>();
                 SqlCeCommand headers = new SqlCeCommand("Headers", conn);
                 // TableDirect with an index name opens the table itself so Seek can search that
                 // index. Here the index is on Text1, which makes Text1 the match key.
@@ -217,6 +219,7 @@ namespace KCollect.WCFSynchronization
                         {
                             InsertHeader(rsltSet, header);
                         }
+                        headerIds[header.Id] = rsltSet.GetInt32(0);
                     }
                 }
 
@@ -233,6 +236,8 @@ namespace KCollect.WCFSynchronization
                     // Text1 through its own index.
                     foreach (var item in connector.GetItems())
                     {
+                        int localHeaderId;
+                        if (headerIds.TryGetValue(item.IdHeader, out localHeaderId)) { item.IdHeader = localHeaderId; }
                         if (rsltSet.Seek(DbSeekOptions.FirstEqual, item.Text1))
                         {
                             UpdateItem(rsltSet, item);
@@ -335,9 +340,9 @@ namespace KCollect.WCFSynchronization
         rec.SetDateTime(12, new DateTime(1900, 1, 1));
       rec.SetInt32(13, header.UserId );
 
-      // KeepCurrentPosition leaves the cursor where it was instead of moving it onto the new row.
-      // The next Seek repositions it anyway.
-      rsltSet.Insert(rec, DbInsertOptions.KeepCurrentPosition);
+      // The cursor moves onto the new row, so the caller reads its local Id; the next Seek
+      // repositions it anyway.
+      rsltSet.Insert(rec, DbInsertOptions.PositionOnInsertedRow);
 
     }
 
