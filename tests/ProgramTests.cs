@@ -87,6 +87,8 @@ namespace Tests
                 password.Text = "wrong";
                 Assert.Equal(new[] { "Špatné heslo!" }, App.Answer(0, () => app.Press("okButton")));
                 Assert.Same(login, app.Screen);
+                // the keys are back on the field that had them before the box
+                Assert.True(password.Focused);
 
                 password.Text = "heslo";
                 app.Press("okButton");

@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Windows.Forms;
+
 namespace JalmeTro.MobileForms.Controls
 {
     /// <summary>
@@ -28,9 +31,21 @@ namespace JalmeTro.MobileForms.Controls
         /// </summary>
         public static int? ShowList(string title, string defaultAnswer, string[] answers)
         {
+            // the window and the control that have the keys now get them back when the box closes
+            Form owner = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.ContainsFocus);
+            Control focused = owner;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+            {
+                focused = ((ContainerControl)focused).ActiveControl;
+            }
             using (MessageBoxMulti box = new MessageBoxMulti(title, defaultAnswer, answers))
             {
                 box.ShowDialog();
+                if (owner != null)
+                {
+                    owner.Activate();
+                    focused.Focus();
+                }
                 return box.Result;
             }
         }
