@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using KCollect.Context;
 using KCollect.DataAccess;
 using KCollect.Entities;
+using KCollect.StateMachine;
 using Xunit;
 
 namespace Tests
@@ -35,6 +37,12 @@ namespace Tests
             Assert.Equal(new[] { 1, 2 }, provider.GetItemsByHeaderId(header.Id).Select(i => i.HeaderRank).ToArray());
             Assert.Equal(2, provider.FindHeaderByProperty("Doc", "Text1", "D1").Single().ItemCount);
             Assert.Equal(header.Id, provider.FindHeaderByProperty("Doc", "Int1", "3").Single().Id);
+            // a state's FindHeader searches by its parameter's Property, as FindItem does
+            var state = new VisualState { Context = new VisualStateContext(provider), LoadAction = new LoadAction { Action = LoadActionType.FindHeader } };
+            state.LoadAction.ActionParameters.Add(new ActionParameter { Type = "Doc", MappingType = VisualMappingType.Dictionary, Property = "Text1" });
+            state.Context.ContextValues["Text1"] = "D2";
+            state.Load();
+            Assert.Equal(other.Id, state.Context.CurrentHeader.Id);
             Assert.Equal(2, provider.GetAllHeaders("Doc").Count());
             Assert.Equal(new[] { "Doc" }, provider.GetHeaderTypes().ToArray());
             Assert.Equal(new[] { "Line" }, provider.GetItemTypes().ToArray());

@@ -25,6 +25,8 @@ namespace Tests
             Assert.Equal("header", machine.CurrentState.Identifier);
             Assert.Equal("Doc", context.CurrentHeader.Type);
             Assert.Equal("DOC-1", context.CurrentHeader.Text1);
+            // a property still unset on the new header reads as an empty text
+            Assert.Equal("", new ActionParameter { MappingType = VisualMappingType.Header, Property = "Text3" }.GetDataFromMapping(context));
 
             context.ContextValues["doc"] = "DOC-1";
             context.ContextValues["scanned"] = "X";

@@ -156,9 +156,7 @@ namespace KCollect.StateMachine
                         PropertyInfo pi = context.FoundCodeBookItem.GetType().GetProperty(Property);
                         if (pi != null)
                         {
-                            // A property holding null, such as an unset DateTime1 or Text1, throws
-                            // here; this method has no catch, so the caller gets the exception.
-                            return pi.GetValue(context.FoundCodeBookItem, null).ToString();
+                            return Convert.ToString(pi.GetValue(context.FoundCodeBookItem, null));
                         }
                     }
 
@@ -169,7 +167,7 @@ namespace KCollect.StateMachine
                         PropertyInfo pi = context.CurrentHeader.GetType().GetProperty(Property);
                         if (pi != null)
                         {
-                            return pi.GetValue(context.CurrentHeader, null).ToString();
+                            return Convert.ToString(pi.GetValue(context.CurrentHeader, null));
                         }
                     }
 
@@ -180,7 +178,7 @@ namespace KCollect.StateMachine
                         PropertyInfo pi = context.CurrentItem.GetType().GetProperty(Property);
                         if (pi != null)
                         {
-                            return pi.GetValue(context.CurrentItem, null).ToString();
+                            return Convert.ToString(pi.GetValue(context.CurrentItem, null));
                         }
                     }
 

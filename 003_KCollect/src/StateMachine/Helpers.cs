@@ -198,7 +198,7 @@ namespace KCollect.StateMachine
 
             foreach (KeyValuePair<string, ValidatePasswordDelegate> pair in moreLogicFunctions)
             {
-                functions.Add(pair.Key, pair.Value);
+                functions[pair.Key] = pair.Value;
             }
 
             return functions;

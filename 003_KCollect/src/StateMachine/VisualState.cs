@@ -90,7 +90,7 @@ namespace KCollect.StateMachine
                             if (currentActionParameter != null)
                             {
                                 var dataFromMapping = currentActionParameter.GetDataFromMapping(Context);
-                                var headers = context.Repository.FindHeaderByProperty(currentActionParameter.Type, currentActionParameter.ParameterName, dataFromMapping);
+                                var headers = context.Repository.FindHeaderByProperty(currentActionParameter.Type, currentActionParameter.Property, dataFromMapping);
 
                                 if (headers.Count > 0)
                                 {
@@ -240,7 +240,7 @@ namespace KCollect.StateMachine
                            
                             foreach (var loadActionParameter in LoadAction.ActionParameters)
                             {
-                                if (firstValue == null)
+                                if (loadActionParameter == LoadAction.ActionParameters[0])
                                 {
                                     firstValue = loadActionParameter.GetDataFromMapping(Context);
                                 }
