@@ -31,6 +31,7 @@ namespace Tests
             first.Int1 = 5;
             Assert.True(provider.UpdateItem(first));
             Assert.Equal(5, provider.GetItemById(first.Id).Int1);
+            Assert.Equal(first.DateCreated, provider.GetItemById(first.Id).DateCreated);
 
             Header read = provider.GetHeaderById(header.Id);
             Assert.Equal(new[] { "A", "B" }, read.Items.Select(i => i.Text1).ToArray());
@@ -44,6 +45,8 @@ namespace Tests
             state.Load();
             Assert.Equal(other.Id, state.Context.CurrentHeader.Id);
             Assert.Equal(2, provider.GetAllHeaders("Doc").Count());
+            Assert.Equal(new[] { "D2", "D1" }, provider.GetAllHeaders("Doc", "Text1 DESC").Select(h => h.Text1).ToArray());
+            Assert.Equal(new[] { "B", "A", "A" }, provider.GetAllItems("Line", "Text1 DESC, Id").Select(i => i.Text1).ToArray());
             Assert.Equal(new[] { "Doc" }, provider.GetHeaderTypes().ToArray());
             Assert.Equal(new[] { "Line" }, provider.GetItemTypes().ToArray());
 

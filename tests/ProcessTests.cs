@@ -120,7 +120,13 @@ namespace Tests
                 Assert.IsType<CodeBookListControl>(app.Screen);
                 app.Press("okButton");
                 Assert.Same(process, app.Screen);
-                Assert.Equal("8590001", Fields(process)[0].Controls.OfType<UITextBox>().Single().Text);
+                var code = Fields(process)[0].Controls.OfType<UITextBox>().Single();
+                Assert.Equal("8590001", code.Text);
+                // a scan fills the focused code, and not the label after it
+                code.Focus();
+                process.ScanEvent(new BarcodeScannerEventArgs("8590002"));
+                Assert.Equal("8590002", code.Text);
+                Assert.StartsWith("Doklad D-300:", Fields(process)[2].Text);
 
                 // F5 ends the document as its key-down transition says
                 process.IKeyDownEvent_KeyDown(app.Form, new KeyEventArgs(Keys.F5));
@@ -178,6 +184,11 @@ namespace Tests
 
                 var pick = new ItemContext { Type = "Prijem" };
                 NavigationManager.PushControl("headerListControl", pick);
+                // OK with no row selected keeps the screen in pick mode
+                var headerList = App.Find<AdvancedList>(app.Screen, "findList");
+                headerList.SelectedRow = null;
+                app.Press("okButton");
+                headerList.SelectedRow = headerList.DataRows[0];
                 app.Press("okButton");
                 Assert.IsType<MenuControl>(app.Screen);
                 Assert.Equal("B-1", pick.Header.Text1);

@@ -75,7 +75,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AMalformedLineAndAMissingFileAreReported()
+        public void AMalformedLineAndAMissingFileAreReportedAndLaterFilesOfTheSameKindRead()
         {
             using (var app = new App("menuControl"))
             {
@@ -87,6 +87,9 @@ namespace Tests
                 Assert.Contains("Řádek 2 souboru data/Import/bad.txt má 3 sloupců místo 4.", status);
                 Assert.Contains("Soubor data/Import/missing.txt nebyl nalezen.", status);
                 Assert.Equal(new[] { "111", "333" }, new SQLCEDataProvider(app.ConnectionString).GetAllCodeBookItems("Goods", "Text1").Select(c => c.Text1).ToArray());
+                // a second file through the same importer is read as well: replaced, or added
+                Assert.DoesNotContain("nebyl uložen", status);
+                Assert.Equal(2, new SQLCEDataProvider(app.ConnectionString).FindCodeBookByProperty("Users", "Text1", "novak").Count);
             }
         }
 

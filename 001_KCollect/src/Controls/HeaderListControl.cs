@@ -266,11 +266,11 @@ namespace KCollect.Controls
                                                  };
 
                             NavigationManager.PopControl(context);
+                            // Only a header handed back ends the pick; without a selected row the
+                            // screen stays in pick mode.
+                            context = null;
                         }
                     }
-                    // The context is cleared after every Enter, even when no row was selected, so
-                    // later presses behave as browse mode.
-                    context = null;
                     break;
             }
         }

@@ -212,10 +212,10 @@ namespace KCollect.Controls
                 {
                     this.findList.DataRows.Clear();
                     this.binding.Filter = null;
-                    // Keeps only items whose Text1 equals the scanned text exactly. Clearing
-                    // DataRows and assigning the source again makes the list rebuild its rows from
-                    // the filtered binding.
-                    this.binding.Filter = string.Format(" Text1 = '{0}' ", this.findTextBox.Text);
+                    // Keeps only items whose Text1 equals the scanned text exactly; its quotes are
+                    // doubled, as the filter's syntax asks. Clearing DataRows and assigning the
+                    // source again makes the list rebuild its rows from the filtered binding.
+                    this.binding.Filter = string.Format(" Text1 = '{0}' ", this.findTextBox.Text.Replace("'", "''"));
                     this.findList.DataSource = this.binding;
                 }
                 else
@@ -335,7 +335,7 @@ namespace KCollect.Controls
                     {
                         this.findList.DataRows.Clear();
                         this.binding.Filter = null;
-                        this.binding.Filter = string.Format(" Text1 = '{0}' ", this.findTextBox.Text);
+                        this.binding.Filter = string.Format(" Text1 = '{0}' ", this.findTextBox.Text.Replace("'", "''"));
                         this.findList.DataSource = this.binding;
                     }
                     else

@@ -519,7 +519,8 @@ namespace KCollect.Controls
                                     // Label text is wrapped to the width of this control and
                                     // joined with CRLF, with no break after the last line. For
                                     // example, wrapped lines "a", "b", "c" become "a\r\nb\r\nc".
-                                    List<String> list = Helper.GetWordwrapped(VisualItemHelper.FormatData(control.Text, context, map), this.CreateGraphics(), control.Font, this.Width);
+                                    using var graphics = this.CreateGraphics();
+                                    List<String> list = Helper.GetWordwrapped(VisualItemHelper.FormatData(control.Text, context, map), graphics, control.Font, this.Width);
                                     foreach (string l in list)
                                     {
                                         if (l == list.Last())
@@ -711,9 +712,9 @@ namespace KCollect.Controls
                                 if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
                                 {
                                     Move(JalmeTro.MobileForms.ActivationCondition.Scanner);
-                                    scan = true;
-                                    break;
                                 }
+                                scan = true;
+                                break;
 
                             }
                         }

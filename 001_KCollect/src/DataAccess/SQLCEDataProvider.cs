@@ -496,10 +496,11 @@ namespace KCollect.DataAccess
         public IEnumerable<Header> GetAllHeaders(string type, string sort)
         {
             // The sort is validated immediately, at the call, even though GetHeaders only runs
-            // once the result is enumerated.
-            var sqlString = string.Format(" ORDER BY {0} ", CheckSortExpression(sort));
+            // once the result is enumerated. Its columns are the header's, as Items has the same
+            // names.
+            var sqlString = string.Format(" ORDER BY {0} ", string.Join(",", CheckSortExpression(sort).Split(',').Select(term => "h1." + term.Trim())));
 
-            return GetHeaders(type, sqlString);
+            return GetHeaders(type, "", sqlString);
         }
 
         /// <summary>
@@ -509,15 +510,15 @@ namespace KCollect.DataAccess
         /// <param name="type"></param>
         /// <param name="sqlString">Sortovací string</param>
         /// <returns></returns>
-        private IEnumerable<Header> GetHeaders(string type, string sqlString)
+        private IEnumerable<Header> GetHeaders(string type, string sqlString, string sort = "")
         {
             if (disposing)
                 yield break;
 
             // The caller's fragment is spliced in between WHERE and GROUP BY, so a filter that
-            // starts with AND narrows the WHERE clause. The LEFT JOIN keeps headers that have no
-            // items. COUNT(i1.[Id]) skips the NULLs from unmatched rows, so such headers get
-            // ItemCount 0, not 1.
+            // starts with AND narrows the WHERE clause; a sort follows GROUP BY. The LEFT JOIN
+            // keeps headers that have no items. COUNT(i1.[Id]) skips the NULLs from unmatched
+            // rows, so such headers get ItemCount 0, not 1.
             string strSqlQry = string.Format(@"SELECT 
                                 h1.[Id], 
                                 h1.[Type], 
@@ -551,7 +552,7 @@ namespace KCollect.DataAccess
                                 h1.[DateCreated], 
                                 h1.[DateTime1], 
                                 h1.[DateTime2],
-                                h1.[UserId]", sqlString);
+                                h1.[UserId] {1}", sqlString, sort);
                                 
             using (var conn = new SqlCeConnection(ConnectionString))
             {
@@ -1009,10 +1010,10 @@ namespace KCollect.DataAccess
         public IEnumerable<Item> GetAllItems(string type, string sort)
         {
             // The sort is validated immediately, at the call, while the query is deferred until
-            // enumeration.
-            var sqlString = string.Format(" ORDER BY {0} ", CheckSortExpression(sort));
+            // enumeration. Its columns are a1's, as the query joins Items to itself.
+            var sqlString = string.Format(" ORDER BY {0} ", string.Join(",", CheckSortExpression(sort).Split(',').Select(term => "a1." + term.Trim())));
 
-            return GetItems(type, sqlString);
+            return GetItems(type, "", sqlString);
         }
 
 
@@ -1024,7 +1025,7 @@ namespace KCollect.DataAccess
         /// <param name="type"></param>
         /// <param name="sqlString">Sortovací string</param>
         /// <returns></returns>
-        private IEnumerable<Item> GetItems(string type, string sqlString)
+        private IEnumerable<Item> GetItems(string type, string sqlString, string sort = " ORDER BY a1.Id")
         {
             // A null type ends the sequence with no rows. The other readers would run the query
             // with a NULL parameter instead, which matches nothing under "=".
@@ -1032,7 +1033,7 @@ namespace KCollect.DataAccess
                 yield break;
 
             // Same query as GetAllItems, with the caller's fragment placed straight after the
-            // WHERE conditions. It must therefore start with AND; the fixed ORDER BY a1.Id stays
+            // WHERE conditions. It must therefore start with AND; the sort, a1.Id unless given, stays
             // at the end. HeaderRank is always counted over all items of the header, whatever the
             // fragment filters out of a1.
             string strSqlQry = string.Format(@"SELECT 
@@ -1074,7 +1075,7 @@ namespace KCollect.DataAccess
                                     a1.[DateTime2], 
                                     a1.[UserId], 
                                     a1.[HeaderId]
-                                    ORDER BY a1.Id", sqlString);
+                                    {1}", sqlString, sort);
 
             using (var conn = new SqlCeConnection(ConnectionString))
             {
@@ -1431,8 +1432,8 @@ namespace KCollect.DataAccess
             {
                 table.Connection.ConnectionString = ConnectionString;
 
-                // True if any row matched item.Id. On update, the DateCreated position always
-                // receives the current time, unlike UpdateHeader.
+                // True if any row matched item.Id. The caller's DateCreated is written back as
+                // given, as in UpdateHeader.
                 return
                     table.Update1(item.IdQuestion,
                                     item.Type,
@@ -1446,7 +1447,7 @@ namespace KCollect.DataAccess
                                     item.Int2,
                                     item.Decimal1,
                                     item.Decimal2,
-                                    DateTime.Now,
+                                    item.DateCreated,
                                     item.DateTime1,
                                     item.DateTime2,
                                     item.IdUser,

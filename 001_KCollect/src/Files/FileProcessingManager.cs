@@ -417,6 +417,13 @@ namespace KCollect.Files
 
         public bool InitData()
         {
+            // A later file opens again what FinishProcessing of the one before closed.
+            if (connection.State != ConnectionState.Open)
+            {
+                connection.Open();
+                rsltSet = cmd.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable);
+                rsltSet.Read();
+            }
             return true;
         }
     }
@@ -524,6 +531,13 @@ namespace KCollect.Files
 
         public bool InitData()
         {
+            // A later file opens again what FinishProcessing of the one before closed.
+            if (connection.State != ConnectionState.Open)
+            {
+                connection.Open();
+                rsltSet = cmd.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable);
+                rsltSet.Read();
+            }
             return true;
         }
     }
@@ -545,7 +559,7 @@ namespace KCollect.Files
         private SqlCeResultSet rsltSet;
         private int count;
 
-        private string itemDateTimeFormat = "dd.MM.yyyy hh:mm:ss";
+        private string itemDateTimeFormat = "dd.MM.yyyy HH:mm:ss";
         #endregion
 
         #region Vlastnosti
@@ -725,7 +739,7 @@ namespace KCollect.Files
         private SqlCeResultSet rsltSet;
         private int count;
 
-        private string itemDateTimeFormat = "dd.MM.yyyy hh:mm:ss";
+        private string itemDateTimeFormat = "dd.MM.yyyy HH:mm:ss";
         #endregion
 
         #region Vlastnosti

@@ -39,7 +39,7 @@ namespace KCollect.Files
         /// a row must copy it before asking for the next one.
         /// </summary>
         Dictionary<string, string> data = new Dictionary<string, string>();
-        string itemDateTimeFormat = "dd.MM.yyyy hh:mm:ss";
+        string itemDateTimeFormat = "dd.MM.yyyy HH:mm:ss";
 
         #region IFileExporter Members
 

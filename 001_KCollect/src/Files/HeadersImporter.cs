@@ -81,7 +81,7 @@ namespace KCollect.Files
       try
       {
         // Closing the connection ends processing. Any ProcessItem call after this fails and
-        // returns false.
+        // returns false until InitData opens it again.
         if (connection.State == ConnectionState.Open)
           connection.Close();
         return true;
@@ -104,6 +104,13 @@ namespace KCollect.Files
 
     public bool InitData()
     {
+      // A later file opens again what FinishProcessing of the one before closed.
+      if (connection.State != ConnectionState.Open)
+      {
+        connection.Open();
+        rsltSet = cmd.ExecuteResultSet(ResultSetOptions.Scrollable | ResultSetOptions.Updatable);
+        rsltSet.Read();
+      }
       return true;
     }
   }

@@ -138,6 +138,13 @@ namespace KCollect.Files
 
         public bool InitData()
         {
+            // A later file opens again what FinishProcessing of the one before closed.
+            if (connection.State != System.Data.ConnectionState.Open)
+            {
+                connection.Open();
+                rsltSet = cmd.ExecuteResultSet(ResultSetOptions.Scrollable | ResultSetOptions.Updatable);
+                rsltSet.Read();
+            }
             return true;
         }
     }

@@ -196,7 +196,7 @@ namespace KCollect.WCFSynchronization
 
                 // the local Id of the row each header the service sent was written to, by its service Id
                 var headerIds = new System.Collections.Generic.Dictionary<int, int>();
-                SqlCeCommand headers = new SqlCeCommand("Headers", conn);
+                using SqlCeCommand headers = new SqlCeCommand("Headers", conn);
                 // TableDirect with an index name opens the table itself so Seek can search that
                 // index. Here the index is on Text1, which makes Text1 the match key.
                 headers.CommandType = System.Data.CommandType.TableDirect; //TableDirect otevře celou tabulku vcetne indexu
@@ -225,7 +225,7 @@ namespace KCollect.WCFSynchronization
 
                 progressChanged(this, new JalmeTro.MobileLibrary.FileProcessing.ReportEventArgs() { Progress=33, Message="Importuji položky" });
 
-                SqlCeCommand items = new SqlCeCommand("Items", conn);
+                using SqlCeCommand items = new SqlCeCommand("Items", conn);
                 items.CommandType = System.Data.CommandType.TableDirect; //TableDirect otevře celou tabulku vcetne indexu
                 items.IndexName = "IX_Item_Text1"; //název indexu, přes který se bude tabulka otevírat
                 using (var rsltSet = items.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable))
@@ -251,7 +251,7 @@ namespace KCollect.WCFSynchronization
 
                 progressChanged(this, new JalmeTro.MobileLibrary.FileProcessing.ReportEventArgs() { Progress=66, Message="Importuji číselníky" });
 
-                SqlCeCommand codeBooks = new SqlCeCommand("CodeBooks", conn);
+                using SqlCeCommand codeBooks = new SqlCeCommand("CodeBooks", conn);
                 codeBooks.CommandType = System.Data.CommandType.TableDirect; //TableDirect otevře celou tabulku vcetne indexu
                 codeBooks.IndexName = "IX_Codebook_Text1";//název indexu, přes který se bude tabulka otevírat
                 using (var rsltSet = codeBooks.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable))
