@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.MobileForms;
 using JalmeTro.MobileForms.Common;
@@ -10,6 +11,7 @@ using JalmeTro.MobileForms.Factories;
 using JalmeTro.MobileForms.Interfaces;
 using JalmeTro.MobileForms.Managers;
 using JalmeTro.MobileLibrary.Configuration;
+using JalmeTro.MobileLibrary.RFID;
 using Resco.Controls.AdvancedList;
 using Xunit;
 
@@ -137,7 +139,7 @@ namespace Tests
             Assert.True(Configuration.LoadConfig("app.config"));
             Configuration.AppSettings["MenuStructure"] = "data/menu.xml";
             var menu = new MenuControl();
-            menu.InitControl(new Context { Parameters = new Dictionary<string, string> { { "user", "u1" } } });
+            menu.InitControl(new Context { Parameters = new Dictionary<string, string> { { "user", "u1" }, { "a", "9" } } });
 
             menu.ButtonPressed(ControlButton.Next);
             Assert.Equal(1, menu.MenuLevelCount);
@@ -145,7 +147,7 @@ namespace Tests
             menu.ButtonPressed(ControlButton.Next);
             MenuTarget target = Assert.IsType<MenuTarget>(NavigationManager.CurrentControl);
             Assert.IsNotType<MenuContext>(target.LastContext);
-            Assert.Equal(new Dictionary<string, string> { { "a", "1" }, { "b", "2" }, { "user", "u1" } },
+            Assert.Equal(new Dictionary<string, string> { { "a", "9" }, { "b", "2" }, { "user", "u1" } },
                 target.LastContext.Parameters);
 
             menu.ButtonPressed(ControlButton.Back);
@@ -154,6 +156,29 @@ namespace Tests
             list.SelectedRow = list.DataRows[1];
             menu.ButtonPressed(ControlButton.Next);
             Assert.Equal("Import", Assert.IsType<MenuContext>(target.LastContext).Parameter);
+
+            // a menu file that does not load leaves the menu empty
+            Configuration.AppSettings["MenuStructure"] = "data/missing.xml";
+            Assert.Empty(new MenuControl().Controls.OfType<AdvancedList>().Single().DataRows);
+        }
+
+        [Fact]
+        public void RfidDialogTakesTheSelectedTagOnEnter()
+        {
+            using (var dialog = new RfidScanDialog())
+            {
+                var enter = typeof(RfidScanDialog).GetMethod("RfidScanDialog_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                enter.Invoke(dialog, new object[] { dialog, new KeyPressEventArgs('\r') });
+                Assert.Empty(dialog.Results);
+
+                var tags = new List<RFIDTag> { new RFIDTag { Identifier = "1" }, new RFIDTag { Identifier = "2" } };
+                dialog.Items = tags;
+                AdvancedList list = dialog.Controls.OfType<AdvancedList>().Single();
+                list.SelectedRow = list.DataRows[1];
+                enter.Invoke(dialog, new object[] { dialog, new KeyPressEventArgs('\r') });
+                Assert.Same(tags[1], dialog.Results.Single());
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using JalmeTro.MobileForms.Common;
 using JalmeTro.MobileForms.Controls;
 using JalmeTro.MobileForms.Interfaces;
 using JalmeTro.MobileForms.Managers;
+using JalmeTro.MobileForms.RescoUtils;
 using JalmeTro.MobileLibrary;
 using KCollect.Context;
 using KCollect.Controls;
@@ -148,6 +149,9 @@ namespace Tests
                 Key(app.Screen, Keys.D2);
                 var headers = Assert.IsType<HeaderListControl>(app.Screen);
                 var list = App.Find<AdvancedList>(headers, "findList");
+                Assert.Equal(2, list.DataRows.Count);
+                list.DataConnector = new IEnumerableDataConnector<Header> { Items = provider.GetAllHeaders("Prijem") };
+                list.LoadData();
                 Assert.Equal(2, list.DataRows.Count);
                 headers.ScanEvent(new BarcodeScannerEventArgs("A-1"));
                 Assert.Equal("A-1", list.DataRows.Single()["Text1"]);

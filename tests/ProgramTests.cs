@@ -48,6 +48,11 @@ namespace Tests
         public void StartOpensTheLoginScreenOrTheMenuAsLoginEnabledSays()
         {
             Assert.IsType<LoginControl>(StartProgram());
+            using (var form = new BaseMainForm())
+            {
+                App.Detach(form);
+                Assert.False(form.IsDisposed);
+            }
             Configuration.SetValue("LoginEnabled", "false");
             try
             {

@@ -66,7 +66,6 @@ namespace JalmeTro.MobileForms
             CEdevice = Environment.OSVersion.Platform == PlatformID.WinCE;
 
             InitializeComponent();
-            Close();
 
             imageDictionary = new Dictionary<string, Image>();
 
@@ -87,7 +86,6 @@ namespace JalmeTro.MobileForms
             CEdevice = Environment.OSVersion.Platform == PlatformID.WinCE;
 
             InitializeComponent();
-            Close();
 
             imageDictionary = new Dictionary<string, Image>();
 

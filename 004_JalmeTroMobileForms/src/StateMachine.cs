@@ -172,7 +172,7 @@ namespace JalmeTro.MobileForms
         /// </summary>
         public bool NextState(ActivationCondition condition, ref StateContext context)
         {
-            Transition autoTransition = CurrentState.Transitions.Find((t) => { return t.ActivationCondition == ActivationCondition.AutoActivate; });
+            Transition autoTransition = CurrentState.Transitions.Find((t) => { return t.ActivationCondition == ActivationCondition.AutoActivate && t.ToState != null; });
             if (autoTransition != null)
             {
                 this.CurrentState = autoTransition.ToState;

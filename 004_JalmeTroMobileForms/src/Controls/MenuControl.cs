@@ -71,13 +71,14 @@ namespace JalmeTro.MobileForms.Controls
                     this.menu = xmlSerializer.Deserialize(xmlReader) as MenuStructure;
                     xmlReader.Close();
                 }
+                this.menuList.DataSource = this.menu.Submenu;
             }
             catch (Exception ex)
             {
-                // A load failure is only logged here; the exception does not leave this block.
+                // A load failure is only logged here; the exception does not leave this block, and
+                // the menu stays empty.
                 logger.Fatal("Nepodařilo se načíst menu", ex);
             }
-            this.menuList.DataSource = this.menu.Submenu;
         }
 
         /// <summary>
@@ -223,12 +224,12 @@ namespace JalmeTro.MobileForms.Controls
                             parameters = new Dictionary<string, string>();
                         }
                         // Context parameters are added after the ones from the row's url, and
-                        // Dictionary.Add throws when a key is already present.
+                        // replace a url parameter of the same key.
                         if (context != null && context.Parameters != null)
                         {
                             foreach (var kv in context.Parameters)
                             {
-                                parameters.Add(kv.Key, kv.Value);
+                                parameters[kv.Key] = kv.Value;
                             }
                         }
 

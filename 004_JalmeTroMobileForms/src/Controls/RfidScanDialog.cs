@@ -237,7 +237,10 @@ namespace JalmeTro.MobileForms.Controls
 
         private void SelectionClose()
         {
-            // Adds the selected tag to Results. Setting DialogResult ends the modal dialog.
+            // Adds the selected tag to Results. Setting DialogResult ends the modal dialog; with no
+            // row selected the dialog stays open.
+            if (tagsAdvancedList.SelectedRow == null)
+                return;
             Results.Add(((BoundRow)tagsAdvancedList.SelectedRow).Data as RFIDTag);
             DialogResult = DialogResult.OK;
         }

@@ -132,7 +132,7 @@ namespace JalmeTro.MobileForms.Factories
         {
             if (type == null)
             {
-                return false;
+                return null;
             }
 
             // Only public parameterless constructors are found; without one constructorInfo is

@@ -102,11 +102,11 @@ namespace JalmeTro.MobileForms.Managers
             if (notification.GetBeepers().Count > 0)
             {
                 BeeperDevice b = notification.GetBeepers()[0];
-                b.Volume = soun.Volume;
-                // The lock serializes overlapping requests so tones from two sounds do not
-                // interleave on the same beeper.
+                // The lock serializes overlapping requests so tones and volumes from two sounds do
+                // not interleave on the same beeper.
                 lock (b)
                 {
+                    b.Volume = soun.Volume;
                     foreach (Tone tone in soun.Tone)
                     {
                         b.ContinuousBeep(tone.Frequency);

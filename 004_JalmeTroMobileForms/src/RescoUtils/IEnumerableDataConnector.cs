@@ -22,8 +22,8 @@ namespace JalmeTro.MobileForms.RescoUtils
         public IEnumerable<T> Items { get; set; }
 
         /// <summary>
-        /// Only set by the constructor that takes items, so with the parameterless constructor this
-        /// stays null and MoveNext and Current throw until an enumerator exists.
+        /// Set by the constructor that takes items; with the parameterless constructor the first
+        /// MoveNext takes it from Items.
         /// </summary>
         private IEnumerator<T> Enumerator { get; set; }
 
@@ -121,7 +121,7 @@ namespace JalmeTro.MobileForms.RescoUtils
         /// <returns>False, if this is the last position, or true, otherwise.</returns>
         public bool MoveNext()
         {
-            return Enumerator.MoveNext();
+            return (Enumerator ?? (Enumerator = Items.GetEnumerator())).MoveNext();
         }
 
         /// <summary>
