@@ -533,9 +533,9 @@ namespace MobileDeviceBar
         }
 
         /// <summary>
-        /// Destruktor
+        /// Destruktor: releases the devices; Dispose(bool) runs it however the control is disposed.
         /// </summary>
-        public new void Dispose()
+        void ReleaseDevices()
         {
             if (IsWinCEDevice)
             {
@@ -549,7 +549,8 @@ namespace MobileDeviceBar
                 {
                     // A new delegate built from the same method and target removes the earlier
                     // subscription.
-                    Wifi.Adapters[0].SignalQualityChanged -= new Symbol.Fusion.WLAN.Adapter.SignalQualityHandler(MobileDeviceBar_SignalQualityChanged);
+                    if (Wifi.Adapters.Length > 0)
+                        Wifi.Adapters[0].SignalQualityChanged -= new Symbol.Fusion.WLAN.Adapter.SignalQualityHandler(MobileDeviceBar_SignalQualityChanged);
                     WiFiRadio.RadioManager.Deregister();
                 }
                 catch
@@ -585,10 +586,6 @@ namespace MobileDeviceBar
                     }
                 }
             }
-
-            base.Dispose();
-            // Finalization is suppressed after the base dispose has run.
-            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -859,8 +856,9 @@ namespace MobileDeviceBar
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-			// The designer-generated dispose frees only the components container. Device unhooking
-			// happens in the Dispose method above.
+			// Device unhooking happens in ReleaseDevices above.
+			if( disposing )
+				ReleaseDevices();
 			if( disposing && components != null )
 				components.Dispose();
 			base.Dispose( disposing );
