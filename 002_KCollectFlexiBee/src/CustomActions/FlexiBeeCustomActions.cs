@@ -14,6 +14,8 @@ namespace KCollect_FlexiBee.CustomActions
     public class FlexiBeeCustomActions : KCollect.Library.StateMachine.ICustomActions
     {
         private Dictionary<String, LoadActionDelegate> customActions;
+        // One generator for every id, so ids made in quick succession still differ.
+        private static readonly Random random = new Random();
 
         #region Constructor
 
@@ -56,13 +58,10 @@ namespace KCollect_FlexiBee.CustomActions
             try
             {
 
-                // A new Random is seeded from the clock. Ids generated in very quick succession
-                // can therefore come out the same.
-                Random random = new Random();
                 char[] charArr = new char[20];
                 string characters = "abcdefghijklmnopqrstuvwxyzABCEDFGHIJKLMNOPQRSTUVWXYZ1234567890";
                 for (int i = 0; i < 20; i++)
-                    charArr[i] = characters[random.Next(0, 61)];
+                    charArr[i] = characters[random.Next(0, characters.Length)];
                 context.CurrentHeader.Text3 = new String(charArr);
                 // Text1 is taken from the found codebook item's Text4, or set to empty when there
                 // is none.
