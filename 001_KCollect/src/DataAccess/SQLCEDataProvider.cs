@@ -508,7 +508,8 @@ namespace KCollect.DataAccess
         /// Hlavní metoda pro vracení položek
         /// </summary>        
         /// <param name="type"></param>
-        /// <param name="sqlString">Sortovací string</param>
+        /// <param name="sqlString">Filtr (AND ...)</param>
+        /// <param name="sort">Sortovací string (ORDER BY ...)</param>
         /// <returns></returns>
         private IEnumerable<Header> GetHeaders(string type, string sqlString, string sort = "")
         {
@@ -1023,7 +1024,8 @@ namespace KCollect.DataAccess
         /// Hlavní metoda pro vracení položek
         /// </summary>        
         /// <param name="type"></param>
-        /// <param name="sqlString">Sortovací string</param>
+        /// <param name="sqlString">Filtr (AND ...)</param>
+        /// <param name="sort">Sortovací string (ORDER BY ...)</param>
         /// <returns></returns>
         private IEnumerable<Item> GetItems(string type, string sqlString, string sort = " ORDER BY a1.Id")
         {
