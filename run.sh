@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts KCollect from the built program folder (bin/program), on a virtual display where there
-# is no display. Build it first with ./test.sh (or dotnet build 001_KCollect/KCollect.csproj).
+# is no display. Build it first with ./test.sh (or dotnet build KCollect/KCollect.csproj).
 set -euo pipefail
 cd "$(dirname "$0")/bin/program"
 if [ -n "${DISPLAY:-}" ]; then
