@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Diagnostics;
 
 using JalmeTro.MobileForms;
 using JalmeTro.MobileForms.Controls;
@@ -60,7 +59,6 @@ namespace KCollect
             HeaderListControl.Register();
             StateMachineControl.Register();
             SyncControl.Register();
-            HeaderListControl.Register();
             ItemListControl.Register();
             MachineMenuControl.Register();
             CodeBookListControl.Register();

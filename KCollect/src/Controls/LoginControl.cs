@@ -130,7 +130,7 @@ namespace KCollect.Controls
             }
         }
         
-        private void  Exit()
+        private void Exit()
         {
             if (MessageBoxWrapper.ShowYesCancel(endQuestion, true, new String[] { yes, no }))
             {
@@ -161,8 +161,7 @@ namespace KCollect.Controls
                     {
                         JalmeTro.MobileForms.Common.Context ctx = new JalmeTro.MobileForms.Common.Context();
                         ctx.Parameters = new Dictionary<string, string>();
-                        String k = userTextBox.Text;
-                        ctx.Parameters.Add("userId", k);
+                        ctx.Parameters.Add("userId", userTextBox.Text);
 
                         // The empty check keeps AppSettingsBool from being called when ShowLogin
                         // is not configured.
@@ -214,7 +213,7 @@ namespace KCollect.Controls
             userTextBox.Focus();
         }
 
-          #region IScanControl Members
+        #region IScanControl Members
 
         public ScanStatus ScanEvent(JalmeTro.MobileLibrary.BarcodeScannerEventArgs data)
         {

@@ -195,12 +195,11 @@ namespace KCollect.Controls
 
         private void menuList_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key values 49 to 57 are the digit keys 1 to 9. Key 3 (51) selects row index 2 and
-            // only acts when at least 3 rows exist, so only the first nine processes have a
-            // shortcut.
-            if (e.KeyValue > 48 && e.KeyValue < 58)
+            // The digit keys 1 to 9: key 3 selects row index 2 and only acts when at least 3 rows
+            // exist, so only the first nine processes have a shortcut.
+            if (e.KeyValue >= (int)Keys.D1 && e.KeyValue <= (int)Keys.D9)
             {
-                int i = e.KeyValue - 49;
+                int i = e.KeyValue - (int)Keys.D1;
 
                 if (this.menuList.DataRows.Count >= i + 1)
                 {

@@ -248,7 +248,7 @@ namespace KCollect.Controls
                         try
                         {
                             //pokud nemame prvek, kam jde focus, tak zkus potvrdit stav automatu
-                            if (lastFocusabeControl == null || lastFocusabeControl.Focused || actualUiStackPanel.Focused)
+                            if (lastFocusableControl == null || lastFocusableControl.Focused || actualUiStackPanel.Focused)
                             {
                                 Move(JalmeTro.MobileForms.ActivationCondition.EnterValue);
                             }
@@ -266,7 +266,7 @@ namespace KCollect.Controls
                                                 {
                                                     if (textBox is UITextBox)
                                                     {
-                                                        textBox.Focus(); ;
+                                                        textBox.Focus();
                                                         break;
                                                     }
                                                 }
@@ -417,7 +417,7 @@ namespace KCollect.Controls
             if (state != null)
             {
                 UIControl focus = null;
-                this.lastFocusabeControl = null;
+                this.lastFocusableControl = null;
 
                 ResumeLayout(false);
                 uiElementPanelControl.ResumeLayout(false);
@@ -445,7 +445,7 @@ namespace KCollect.Controls
                     control.Tag = item.Index;
                     control.TabIndex = item.Index;
                     // Info items never take focus. For a grid panel only its first text box
-                    // counts. Because the field is overwritten on each item, lastFocusabeControl
+                    // counts. Because the field is overwritten on each item, lastFocusableControl
                     // ends up as the last focusable item on the page.
                     if (item.VisualType != VisualType.Label)
                     {
@@ -456,7 +456,7 @@ namespace KCollect.Controls
                             {
                                 if (par is UITextBox)
                                 {
-                                    lastFocusabeControl = par;
+                                    lastFocusableControl = par;
                                     if (focus != null)
                                         break;
                                     else
@@ -466,7 +466,7 @@ namespace KCollect.Controls
                             }
                         }
                         else
-                            lastFocusabeControl = control;
+                            lastFocusableControl = control;
                     }
 
                     //registrace eventu pro button
@@ -690,7 +690,7 @@ namespace KCollect.Controls
                     {
                         control.Text = data.Data.Value;
 
-                        if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
+                        if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
                         {
                             Move(JalmeTro.MobileForms.ActivationCondition.Scanner);
                         }
@@ -709,7 +709,7 @@ namespace KCollect.Controls
                             {
                                 c.Text = data.Data.Value;
 
-                                if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner || a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
+                                if (Machine.CurrentState.Transitions.Where(a => a.ActivationCondition == JalmeTro.MobileForms.ActivationCondition.Scanner).Count() > 0)
                                 {
                                     Move(JalmeTro.MobileForms.ActivationCondition.Scanner);
                                 }
@@ -792,7 +792,7 @@ namespace KCollect.Controls
         private Resco.UIElements.Controls.UIElementPanelControl uiElementPanelControl;
         private static readonly string controlName = "stateMachineControl";
         private static readonly string pageCaption = "Stavový automat";
-        private Resco.UIElements.UIControl lastFocusabeControl;
+        private Resco.UIElements.UIControl lastFocusableControl;
         private KCollect.StateMachine.VisualValidation validation;
         private VisualStateMachine Machine { get; set; }
         private KCollect.Context.VisualStateContext context;
@@ -805,8 +805,8 @@ namespace KCollect.Controls
         /// </summary>
         private void uiStackPanel1_GotFocus(object sender, EventArgs e)
         {
-            if (lastFocusabeControl != null)
-                lastFocusabeControl.Focus();
+            if (lastFocusableControl != null)
+                lastFocusableControl.Focus();
         }
 
         /// <summary>

@@ -15,7 +15,6 @@ namespace KCollect.Controls
     /// </summary>
     public static class VisualItemHelper
     {
-        private static double fontConstant = 1.8f;
         /// <summary>
         /// Base row height in pixels; multi-line text boxes, combos, buttons and the grid row all
         /// derive from it.
@@ -23,7 +22,7 @@ namespace KCollect.Controls
         private static int controlHeight = 42;
         public static UIControl GenerateUIControl(this VisualItem item)
         {
-            UIControl uIControl;
+            UIControl control;
             switch (item.VisualType)
             {
                 case VisualType.TextBox:
@@ -40,7 +39,7 @@ namespace KCollect.Controls
                         textBox.Height =  controlHeight;
                     }
                     textBox.ForeColor = item.Color;
-                    uIControl = textBox;
+                    control = textBox;
                     break;
                 case VisualType.ComboBox:
                     var combo = new UIComboBox();
@@ -48,69 +47,69 @@ namespace KCollect.Controls
                     // DropDownList keeps the user to listed values; free typing is not allowed.
                     combo.DropDownStyle = UIComboBoxStyle.DropDownList;
                     combo.ForeColor = item.Color;
-                    uIControl = combo;
+                    control = combo;
                     break;
                 case VisualType.CheckBox:
                     var checkBox = new UICheckBox();
                     checkBox.ForeColor = item.Color;
-                    uIControl = checkBox;
+                    control = checkBox;
                     break;
                 case VisualType.Button:
                     var button = new UIButton();
                     button.Height = controlHeight;
                     button.ForeColor = item.Color;
-                    uIControl = button;
+                    control = button;
                     break;
                 // These three types share one layout: a text box and a "..." button side by side.
                 case VisualType.CodeBookChoose:
                 case VisualType.HeaderChoose:
                 case VisualType.ItemChoose:
                     var grid = new UIGridPanel();
-                    ((UIGridPanel)grid).Columns.Add(new GridLinePosition(70, GridLineValueType.Percent, true));
-                    ((UIGridPanel)grid).Columns.Add(new GridLinePosition(30, GridLineValueType.Percent, true));
-                    ((UIGridPanel)grid).Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 28, 0, 28, 0, 250, controlHeight);
-                    ((UIGridPanel)grid).Name = "uiGridPanel1";
-                    ((UIGridPanel)grid).Rows.Add(new GridLinePosition(100, GridLineValueType.Percent, true));
-                    var UIButtonBarcode = new UIButton();
-                    UIButtonBarcode.Layout = new ElementLayout(HAlignment.Right, VAlignment.Bottom, 0, 0, 0, 0, 100, controlHeight);
-                    UIButtonBarcode.Text = "...";
-                    UIButtonBarcode.Height = controlHeight;
-                    UIButtonBarcode.RoundedCornerRadius = 7;
-                    UIButtonBarcode.RoundedCornerStyles = RoundedCornerStyles.LR | RoundedCornerStyles.BR | RoundedCornerStyles.TR | RoundedCornerStyles.BL;
-                    UIButtonBarcode.ForeColor = item.Color;
-                    var UITextboxBarcode = new UITextBox();
-                    UITextboxBarcode.Layout = new ElementLayout(HAlignment.Right, VAlignment.Bottom, 0, 0, 0, 0, 200, controlHeight);
-                    UITextboxBarcode.RoundedCornerRadius = 7;
-                    UITextboxBarcode.Height = controlHeight;
-                    UITextboxBarcode.RoundedCornerStyles = RoundedCornerStyles.LR | RoundedCornerStyles.BR | RoundedCornerStyles.TR | RoundedCornerStyles.BL;
-                    UITextboxBarcode.ForeColor = item.Color;
+                    grid.Columns.Add(new GridLinePosition(70, GridLineValueType.Percent, true));
+                    grid.Columns.Add(new GridLinePosition(30, GridLineValueType.Percent, true));
+                    grid.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 28, 0, 28, 0, 250, controlHeight);
+                    grid.Name = "uiGridPanel1";
+                    grid.Rows.Add(new GridLinePosition(100, GridLineValueType.Percent, true));
+                    var chooseButton = new UIButton();
+                    chooseButton.Layout = new ElementLayout(HAlignment.Right, VAlignment.Bottom, 0, 0, 0, 0, 100, controlHeight);
+                    chooseButton.Text = "...";
+                    chooseButton.Height = controlHeight;
+                    chooseButton.RoundedCornerRadius = 7;
+                    chooseButton.RoundedCornerStyles = RoundedCornerStyles.LR | RoundedCornerStyles.BR | RoundedCornerStyles.TR | RoundedCornerStyles.BL;
+                    chooseButton.ForeColor = item.Color;
+                    var chooseTextBox = new UITextBox();
+                    chooseTextBox.Layout = new ElementLayout(HAlignment.Right, VAlignment.Bottom, 0, 0, 0, 0, 200, controlHeight);
+                    chooseTextBox.RoundedCornerRadius = 7;
+                    chooseTextBox.Height = controlHeight;
+                    chooseTextBox.RoundedCornerStyles = RoundedCornerStyles.LR | RoundedCornerStyles.BR | RoundedCornerStyles.TR | RoundedCornerStyles.BL;
+                    chooseTextBox.ForeColor = item.Color;
                     // Text box goes in column 0 (70%), the button in column 1 (30%), both in the
                     // single full-height row.
-                    grid.Children.Add(UITextboxBarcode, 0, 0);
-                    grid.Children.Add(UIButtonBarcode, 1, 0);
+                    grid.Children.Add(chooseTextBox, 0, 0);
+                    grid.Children.Add(chooseButton, 1, 0);
                     // The returned control is the grid, so Text and Font set below apply to the
                     // grid, not to the inner text box.
-                    uIControl = grid;
+                    control = grid;
                     break;
                 default:
-                    uIControl = new UILabel();
-                    uIControl.ForeColor = item.Color;
+                    control = new UILabel();
+                    control.ForeColor = item.Color;
                     break;
             }
             // Labels reuse the text box but are disabled so they display text without taking
             // input.
             if (item.VisualType == VisualType.Label)
             {
-                uIControl.Enabled = false;
+                control.Enabled = false;
             }
             // FontSize comes straight from the item; the face is always Tahoma, regular style.
-            uIControl.Font = new Font("Tahoma", item.FontSize, FontStyle.Regular);
-            uIControl.Text = item.Text;
-            uIControl.Location = new System.Drawing.Point(0, 0);
-            uIControl.RoundedCornerRadius = 7;
-            uIControl.RoundedCornerStyles = RoundedCornerStyles.LR | RoundedCornerStyles.BR | RoundedCornerStyles.TR | RoundedCornerStyles.BL;
-            uIControl.HorizontalAlignment = HAlignment.Right;
-            return uIControl;
+            control.Font = new Font("Tahoma", item.FontSize, FontStyle.Regular);
+            control.Text = item.Text;
+            control.Location = new System.Drawing.Point(0, 0);
+            control.RoundedCornerRadius = 7;
+            control.RoundedCornerStyles = RoundedCornerStyles.LR | RoundedCornerStyles.BR | RoundedCornerStyles.TR | RoundedCornerStyles.BL;
+            control.HorizontalAlignment = HAlignment.Right;
+            return control;
         }
 
         /// <summary>

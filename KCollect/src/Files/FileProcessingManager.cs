@@ -686,10 +686,10 @@ namespace KCollect.Files
                         return data;
                     }
                     else
-                        return null; ;
+                        return null;
                 }
                 else
-                    return null; ;
+                    return null;
             }
             catch
             {
@@ -862,10 +862,10 @@ namespace KCollect.Files
                         return data;
                     }
                     else
-                        return null; ;
+                        return null;
                 }
                 else
-                    return null; ;
+                    return null;
             }
             catch
             {

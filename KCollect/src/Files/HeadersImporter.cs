@@ -36,7 +36,7 @@ namespace KCollect.Files
         // Fields are set by ordinal from 1 to 12, with ordinal 0 never written. The Headers column
         // order must match these positions.
         SqlCeUpdatableRecord record = rsltSet.CreateRecord();
-        int nType = 0;
+        int intValue = 0;
         // A missing key throws here. The catch then returns false and the row is not inserted.
         record.SetString(1, item["Type"]);
         record.SetString(2, item["Text1"]);
@@ -46,10 +46,9 @@ namespace KCollect.Files
         record.SetString(6, item["Text5"]);
         record.SetString(7, item["Text6"]);
 
-        nType = 0;
         // If a value cannot be parsed, its column is left unset instead of failing the whole row.
-        if (FileHelper.TryParse(item["Int1"], out nType))
-          record.SetInt32(8, nType);
+        if (FileHelper.TryParse(item["Int1"], out intValue))
+          record.SetInt32(8, intValue);
 
         decimal fData = new decimal();
         if(FileHelper.TryParse(item["Decimal1"], out fData))

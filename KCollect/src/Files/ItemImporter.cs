@@ -44,7 +44,7 @@ namespace KCollect.Files
             {
                 SqlCeUpdatableRecord record = rsltSet.CreateRecord();
 
-                Int32 Int32Val = 0;
+                int intValue = 0;
                 // A null QuestionId is stored as "0". A missing key throws, is caught below, and
                 // the row is reported as failed.
                 if (item["QuestionId"] != null)
@@ -64,13 +64,13 @@ namespace KCollect.Files
                 record.SetString(8, item["Text6"]);
                 // A value that does not parse leaves its column unset, so the row is still
                 // inserted.
-                if (FileHelper.TryParse(item["Int1"], out Int32Val))
+                if (FileHelper.TryParse(item["Int1"], out intValue))
                 {
-                    record.SetInt32(9, Int32Val);
+                    record.SetInt32(9, intValue);
                 }
-                if (FileHelper.TryParse(item["Int2"], out Int32Val))
+                if (FileHelper.TryParse(item["Int2"], out intValue))
                 {
-                    record.SetInt32(10, Int32Val);
+                    record.SetInt32(10, intValue);
                 }
                 decimal decVal = new decimal();
                 if (FileHelper.TryParse(item["Decimal1"], out decVal))

@@ -155,7 +155,7 @@ namespace KCollect.WCFSynchronization
               // Items are sent only after headers, so the server already has the headers the items
               // refer to.
               TransferResult transfer = connector.SendItems(dataItems.ToArray());
-              if (!transfer.IsSuccessful && !transfer.IsSuccessful) { throw new Exception(transfer.Message); }
+              if (!transfer.IsSuccessful) { throw new Exception(transfer.Message); }
 
               progressChanged(this, new JalmeTro.MobileLibrary.FileProcessing.ReportEventArgs()
               {
