@@ -34,15 +34,14 @@ namespace KCollect_FlexiBee.Communication
 
             //nastavíme metodu a datové údaje
             req.Method = "PUT";
-            Byte[] sPostData = data;
             //nastavímeřádek záznamu
             req.ContentType = "application/xml;charset=utf-8";
             // ContentLength must equal the number of bytes written below, or the request fails.
-            req.ContentLength = sPostData.Length;
+            req.ContentLength = data.Length;
             //zapíšeme data do proudu    
             using (Stream reqStream = req.GetRequestStream())
             {
-                reqStream.Write(sPostData, 0, sPostData.Length);
+                reqStream.Write(data, 0, data.Length);
                 reqStream.Close();
             }
             //získáme http odpověď

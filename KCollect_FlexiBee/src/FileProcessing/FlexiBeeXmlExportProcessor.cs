@@ -194,7 +194,7 @@ namespace KCollect_FlexiBee.FileProcessing
             }
             else
             {
-                ReportStatus(0, String.Format("Nenalezen procesor zápisu."));
+                ReportStatus(0, "Nenalezen procesor zápisu.");
                 throw new Exception("Nenalezen procesor zápisu");
             }
         }

@@ -121,7 +121,6 @@ namespace KCollect_FlexiBee.FileProcessing
                                 { }
                             }
 
-                            StringBuilder builder = new StringBuilder();
                            
                             XmlSerializer configSerializer = new XmlSerializer(typeof(Config));
                             Config configData = new Config();
@@ -157,7 +156,7 @@ namespace KCollect_FlexiBee.FileProcessing
                             }
                             else
                             {
-                                this.ReportStatus(0, String.Format("Nenalezena konfigurace FlexiBee."));
+                                this.ReportStatus(0, "Nenalezena konfigurace FlexiBee.");
                                 return;
                             }
 
@@ -221,15 +220,15 @@ namespace KCollect_FlexiBee.FileProcessing
                     }
                     else
                     {
-                        this.ReportStatus(0, String.Format("Chyba při inicializaci.", new object[] { }));
+                        this.ReportStatus(0, "Chyba při inicializaci.");
                         return;
                     }
                 }
                 else
-                    this.ReportStatus(0, String.Format("Chyba v definici importu. Import nevyužívá správný typ FileDescription", new object[] { }));
+                    this.ReportStatus(0, "Chyba v definici importu. Import nevyužívá správný typ FileDescription");
             }
             else
-                this.ReportStatus(0, String.Format("Chyba v definici importu. Import nevyužívá správný typ FileDescription", new object[] { }));
+                this.ReportStatus(0, "Chyba v definici importu. Import nevyužívá správný typ FileDescription");
         }
     }
 }

@@ -32,17 +32,12 @@ namespace KCollect_FlexiBee.FileProcessing
 
         #region Konstruktor
 
-        /// <summary>
-        /// These initializers are overwritten by the constructor.
-        /// </summary>
         Dictionary<string, IImportProcessor> importProcessorDictionary = new Dictionary<string, IImportProcessor>();
         Dictionary<string, IExportProcessor> exportProcessorDictionary = new Dictionary<string, IExportProcessor>();
 
         /// <summary>Konstruktor</summary>
         public FlexiBeeXmlProcessorExtension()
         {
-            importProcessorDictionary = new Dictionary<string, IImportProcessor>();
-            exportProcessorDictionary = new Dictionary<string, IExportProcessor>();
             //Přidání Processorů
             importProcessorDictionary.Add(@"flexiBeeXmlImportProcessor", new FlexiBeeXmlImportProcessor());
             exportProcessorDictionary.Add(@"flexiBeeXmlExportProcessor", new FlexiBeeXmlExportProcessor());
