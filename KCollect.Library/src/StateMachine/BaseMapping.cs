@@ -91,14 +91,14 @@ namespace KCollect.StateMachine
                     case VisualMappingType.Header:
                         if (context.CurrentHeader != null)
                         {
-                            PropertyInfo header = context.CurrentHeader.GetType().GetProperty(Property);
-                            if (header != null)
+                            PropertyInfo headerProperty = context.CurrentHeader.GetType().GetProperty(Property);
+                            if (headerProperty != null)
                             {
                                 // Converts the input to the property type with invariant culture,
                                 // so "1.5" works for a decimal whatever the device locale; a
                                 // nullable property type makes ChangeType throw and the save
                                 // return false.
-                                header.SetValue(context.CurrentHeader, Convert.ChangeType(value, header.PropertyType, CultureInfo.InvariantCulture), null);
+                                headerProperty.SetValue(context.CurrentHeader, Convert.ChangeType(value, headerProperty.PropertyType, CultureInfo.InvariantCulture), null);
                                 return true;
                             }
                         }
@@ -107,10 +107,10 @@ namespace KCollect.StateMachine
                     case VisualMappingType.Item:
                         if (context.CurrentItem != null)
                         {
-                            var item = context.CurrentItem.GetType().GetProperty(Property);
-                            if (item != null)
+                            var itemProperty = context.CurrentItem.GetType().GetProperty(Property);
+                            if (itemProperty != null)
                             {
-                                item.SetValue(context.CurrentItem, Convert.ChangeType(value, item.PropertyType, CultureInfo.InvariantCulture), null);
+                                itemProperty.SetValue(context.CurrentItem, Convert.ChangeType(value, itemProperty.PropertyType, CultureInfo.InvariantCulture), null);
                                 return true;
                             }
                         }

@@ -5,7 +5,7 @@ namespace KCollect.StateMachine
 {
     public class LoadAction
     {
-        #region
+        #region fields
         private LoadActionType action;
         private string actionName;
         private List<ActionParameter> actionParameters;
@@ -23,7 +23,7 @@ namespace KCollect.StateMachine
 
         #endregion
 
-        #region construst
+        #region constructors
         public LoadAction()
         {
             this.ActionParameters = new List<ActionParameter>();

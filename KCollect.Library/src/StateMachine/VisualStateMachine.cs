@@ -114,17 +114,17 @@ namespace KCollect.StateMachine
                     var types = assembly.GetTypes();
                     foreach (var type in types)
                     {
-                        var isIdentity = type.GetInterfaces().Contains(typeof(ICustomActions));
-                        if (isIdentity)
+                        var isCustomActions = type.GetInterfaces().Contains(typeof(ICustomActions));
+                        if (isCustomActions)
                         {
-                            var constructors = type.GetConstructor(new Type[0]);
-                            if (constructors != null)
+                            var constructor = type.GetConstructor(new Type[0]);
+                            if (constructor != null)
                             {
                                 try
                                 {
-                                    var customActionType = constructors.Invoke(new object[] { }) as ICustomActions;
-                                    var customIdentity = customActionType.GetCustomActions();
-                                    foreach (var t in customIdentity)
+                                    var customActionType = constructor.Invoke(new object[] { }) as ICustomActions;
+                                    var typeActions = customActionType.GetCustomActions();
+                                    foreach (var t in typeActions)
                                     {
                                         if (!customActions.ContainsKey(t.Key))
                                         {

@@ -321,7 +321,7 @@ namespace KCollect.StateMachine
         /// Each assembly and each type is isolated in its own try, so one bad plug-in is logged and
         /// the rest still load.
         /// </summary>
-        public void LoadFunctionsFormAssemblies(List<string> assemblyNames)
+        public void LoadFunctionsFromAssemblies(List<string> assemblyNames)
         {
             foreach (string assemblyName in assemblyNames)
             {

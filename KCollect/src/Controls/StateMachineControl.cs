@@ -53,7 +53,7 @@ namespace KCollect.Controls
 
             //load advanced library with dictionary of function
             List<string> advancedAssemblies = Configuration.AppSettings["advancedAssemblies"].Split(',').ToList();
-            validation.LoadFunctionsFormAssemblies(advancedAssemblies);
+            validation.LoadFunctionsFromAssemblies(advancedAssemblies);
         }
 
         #endregion
@@ -96,7 +96,7 @@ namespace KCollect.Controls
                 {
                     InitContext();
                     validation = new VisualValidation(this.context);
-                    validation.LoadFunctionsFormAssemblies(Configuration.AppSettings["advancedAssemblies"].Split(',').ToList());
+                    validation.LoadFunctionsFromAssemblies(Configuration.AppSettings["advancedAssemblies"].Split(',').ToList());
                 }
 
                 // Values passed from the starter replace the current context values. A key that is

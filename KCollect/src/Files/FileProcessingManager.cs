@@ -122,14 +122,14 @@ namespace KCollect.Files
             // Add-on assemblies are loaded after the built-in entries, so a key from an add-on
             // that matches a built-in key (including the empty processor key) is logged and
             // ignored rather than replacing it.
-            LoadFunctionsFormAssemblies(assemblyNames);
+            LoadFunctionsFromAssemblies(assemblyNames);
         }
 
         /// <summary>
         /// Each listed assembly is handled on its own: an assembly that fails to load or to list
         /// its types is logged and skipped, and the rest still load.
         /// </summary>
-        public void LoadFunctionsFormAssemblies(List<string> assemblyNames)
+        public void LoadFunctionsFromAssemblies(List<string> assemblyNames)
         {
             foreach (string strAssembly in assemblyNames)
             {
