@@ -677,8 +677,7 @@ namespace JalmeTro.MobileForms
         /// </summary>
         private void rfidDialog_Closed(object sender, EventArgs e)
         {
-            List<RFIDTag> results = new List<RFIDTag>();
-            results = rfidDialog.Results;
+            List<RFIDTag> results = rfidDialog.Results;
             rfidDialog.Closed -= rfidDialog_Closed;
             if (CurrentControl is IRfidControl)
             {
@@ -783,10 +782,6 @@ namespace JalmeTro.MobileForms
                     ((IBeeperControl)originalControl).PlaySound -= new EventHandler<BeeperEventArgs>(BaseMainForm_PlaySound);
                 }
 
-                if (originalControl is IBeeperControl)
-                {
-                    ((IBeeperControl)originalControl).PlaySound -= new EventHandler<BeeperEventArgs>(BaseMainForm_PlaySound);
-                }
 
                 if (newControl is IBeeperControl)
                 {
@@ -1149,13 +1144,11 @@ namespace JalmeTro.MobileForms
 
         void PrepareButtons(FormStyle formStyle)
         {
-            FormStyle styleCopy = formStyle;
             List<ButtonStyle> buttons = formStyle.ControlButtonStyles;
             var buttonCount = formStyle.ControlButtonStyles.Count;
 
-            // Buttons are placed by ascending Position, not by list order; Take(buttonCount) keeps
-            // all of them.
-            var selectedButtons = buttons.OrderBy(a => a.Position).Take(buttonCount).ToList();
+            // Buttons are placed by ascending Position, not by list order.
+            var selectedButtons = buttons.OrderBy(a => a.Position).ToList();
 
             List<ImageButton> processedButtons = new List<ImageButton>();
 
@@ -1183,7 +1176,7 @@ namespace JalmeTro.MobileForms
                     button.Left = 5;
                 }
 
-                if (styleCopy.IsButtonTextVisible)
+                if (formStyle.IsButtonTextVisible)
                 {
                     button.Text = Localization.Text(selectedButtons[i].Text);
                 }
@@ -1220,7 +1213,7 @@ namespace JalmeTro.MobileForms
                     return toolButton2;
                 default:
                     return null;
-            };
+            }
         }
 
         Image GetImageByButtonStyle(ButtonStyle style)

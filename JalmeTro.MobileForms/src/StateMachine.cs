@@ -78,8 +78,8 @@ namespace JalmeTro.MobileForms
         public void RefreshRelations(StateFunction validationFunction)
         {
             this.StartState = States.Find((s) => { return s.Identifier == StartStateName; });
-            StateMachine.GenericDelegate2 generic;
-            StateMachine.GenericDelegate d;
+            StateMachine.MatchingStates matching;
+            StateMachine.NonMatchingStates nonMatching;
             foreach (Transition transition in Transitions)
             {
                 transition.ValidationFunction = validationFunction;
@@ -94,23 +94,23 @@ namespace JalmeTro.MobileForms
                 }
                 else if (transition.FromStateName.StartsWith("#"))
                 {
-                    // Because "!#" does not start with "#", this branch is reached only for names
-                    // beginning with "!#". Those names attach to states whose identifier does not
-                    // match the pattern.
-                    generic = new StateMachine.GenericDelegate2();
-                    generic.regex = transition.FromStateName.Substring(1);
-                    foreach (State state in States.FindAll(new Predicate<State>(generic.CheckPattern)))
+                    matching = new StateMachine.MatchingStates();
+                    matching.regex = transition.FromStateName.Substring(1);
+                    foreach (State state in States.FindAll(new Predicate<State>(matching.CheckPattern)))
                     {
                         state.Transitions.Add(transition);
                     }
                 }
                 else if (transition.FromStateName.StartsWith("!#"))
                 {
-                    d = new StateMachine.GenericDelegate();
-                    d.regex = transition.FromStateName.Substring(2);
-                    foreach (State state2 in States.FindAll(new Predicate<State>(d.CheckPattern)))
+                    // Because "!#" does not start with "#", this branch is reached for names
+                    // beginning with "!#". Those names attach to states whose identifier does not
+                    // match the pattern.
+                    nonMatching = new StateMachine.NonMatchingStates();
+                    nonMatching.regex = transition.FromStateName.Substring(2);
+                    foreach (State state in States.FindAll(new Predicate<State>(nonMatching.CheckPattern)))
                     {
-                        state2.Transitions.Add(transition);
+                        state.Transitions.Add(transition);
                     }
                 }
                 else
@@ -210,30 +210,30 @@ namespace JalmeTro.MobileForms
             return false;
         }
 
-        #region Vyhledavaci pomocne metody - GenericDelegate
+        #region Vyhledavaci pomocne metody - MatchingStates
         /// <summary>
         /// Matches states whose identifier does not fit the pattern; used for "!#" names.
         /// </summary>
-        private sealed class GenericDelegate
+        private sealed class NonMatchingStates
         {
             public string regex;
 
-            internal bool CheckPattern(State d)
+            internal bool CheckPattern(State state)
             {
-                return !Regex.IsMatch(d.Identifier, this.regex);
+                return !Regex.IsMatch(state.Identifier, this.regex);
             }
         }
 
         /// <summary>
         /// Matches states whose identifier fits the pattern; used for "#" names.
         /// </summary>
-        private sealed class GenericDelegate2
+        private sealed class MatchingStates
         {
             public string regex;
 
-            internal bool CheckPattern(State d)
+            internal bool CheckPattern(State state)
             {
-                return Regex.IsMatch(d.Identifier, this.regex);
+                return Regex.IsMatch(state.Identifier, this.regex);
             }
         }
         #endregion

@@ -45,12 +45,12 @@ namespace JalmeTro.MobileForms.Common
             {
                 if (Timer == null)
                 {
-                    // Created disabled (due time -1) until Change arms it.
-                    Timer = new System.Threading.Timer(timerDelegate, null, -1, -1);
+                    // Created disabled (due time Timeout.Infinite) until Change arms it.
+                    Timer = new System.Threading.Timer(timerDelegate, null, Timeout.Infinite, Timeout.Infinite);
                 }
-                // Interval is in minutes, so 5 gives 300000 ms. Period -1 makes it fire once, and
-                // each tap pushes the deadline forward.
-                Timer.Change(Interval * 60000, -1);
+                // Interval is in minutes, so 5 gives 300000 ms. An infinite period makes it fire
+                // once, and each tap pushes the deadline forward.
+                Timer.Change(Interval * 60000, Timeout.Infinite);
             }
         }
 
@@ -58,9 +58,9 @@ namespace JalmeTro.MobileForms.Common
         {
             if (Timer == null)
             {
-                Timer = new System.Threading.Timer(timerDelegate, null, -1, -1);
+                Timer = new System.Threading.Timer(timerDelegate, null, Timeout.Infinite, Timeout.Infinite);
             }
-            Timer.Change(-1, -1);
+            Timer.Change(Timeout.Infinite, Timeout.Infinite);
             IsRunning = false;
             
         }
@@ -73,9 +73,9 @@ namespace JalmeTro.MobileForms.Common
             {
                 if (Timer == null)
                 {
-                    Timer = new System.Threading.Timer(timerDelegate, null, -1, -1);
+                    Timer = new System.Threading.Timer(timerDelegate, null, Timeout.Infinite, Timeout.Infinite);
                 }
-                Timer.Change(Interval * 60000, -1);
+                Timer.Change(Interval * 60000, Timeout.Infinite);
                 IsRunning = true;
             }
         }

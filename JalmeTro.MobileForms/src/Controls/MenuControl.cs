@@ -42,7 +42,7 @@ namespace JalmeTro.MobileForms.Controls
         /// <summary>
         /// Menu depth, 0 while the root items are shown.
         /// </summary>
-        public int MenuLevelCount {  get { return menuLevel.Count(); } }
+        public int MenuLevelCount {  get { return menuLevel.Count; } }
 
         public FormStyle ControlStyle { get; private set; }
 
@@ -59,14 +59,14 @@ namespace JalmeTro.MobileForms.Controls
                 // CodeBase is a file URI. LocalPath turns it into a file-system path, so the XML
                 // files are looked up beside the assembly rather than in a working directory.
                 Uri assemblyLocation = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                string xmlFile = Path.Combine(Path.GetDirectoryName(assemblyLocation.LocalPath), Configuration.AppSettings["MenuTemplate"]);
-                string xmlFile2 = Path.Combine(Path.GetDirectoryName(assemblyLocation.LocalPath), Configuration.AppSettings["MenuStructure"]);
+                string templateFile = Path.Combine(Path.GetDirectoryName(assemblyLocation.LocalPath), Configuration.AppSettings["MenuTemplate"]);
+                string structureFile = Path.Combine(Path.GetDirectoryName(assemblyLocation.LocalPath), Configuration.AppSettings["MenuStructure"]);
 
                 // MenuTemplate is loaded into the list control itself, while MenuStructure is
                 // deserialized into the menu tree bound below.
-                this.menuList.LoadXml(xmlFile);
+                this.menuList.LoadXml(templateFile);
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(MenuStructure));
-                using (TextReader xmlReader = new StreamReader(xmlFile2))
+                using (TextReader xmlReader = new StreamReader(structureFile))
                 {
                     this.menu = xmlSerializer.Deserialize(xmlReader) as MenuStructure;
                     xmlReader.Close();
@@ -268,11 +268,11 @@ namespace JalmeTro.MobileForms.Controls
 
         private void menuList_KeyDown(object sender, KeyEventArgs e)
         {
-            // Digit keys 1 to 9 pick rows 0 to 8, since Keys.D1 is 49; for example, key 3 gives v
-            // = 2. Key 0 is ignored, and so is a digit beyond the row count.
+            // Digit keys 1 to 9 pick rows 0 to 8; for example, key 3 gives v = 2. Key 0 is
+            // ignored, and so is a digit beyond the row count.
             if (e.KeyValue > (int)Keys.D0 && e.KeyValue <= (int)Keys.D9)
             {
-                int v = e.KeyValue - 49;
+                int v = e.KeyValue - (int)Keys.D1;
                 if (menuList.DataRows.Count >= v + 1)
                 {
                     menuList.SelectedRow = menuList.DataRows[v];

@@ -112,15 +112,15 @@ namespace JalmeTro.MobileForms.Factories
         /// <returns></returns>
         public static object Request(string guid)
         {
-            Registration d = (Registration)registrations[guid];
-            if (d == null)
+            Registration registration = (Registration)registrations[guid];
+            if (registration == null)
             {
                 return null;
             }
 
             // Uses only the parameterless constructor, even when a custom constructor was
             // registered.
-            return Request(d.Type);
+            return Request(registration.Type);
         }
 
         /// <summary>
@@ -160,14 +160,14 @@ namespace JalmeTro.MobileForms.Factories
         /// <returns></returns>
         public static object Request(string guid, object[] data)
         {
-            Registration d = (Registration)registrations[guid];
+            Registration registration = (Registration)registrations[guid];
 
-            if (d == null)
+            if (registration == null)
             {
                 return null;
             }
             //pokud neodpovida datovy typ neobsahuje kofigurak s parametry
-            ConstructorInfo constructorInfo = d.CustomConstructorInfo;
+            ConstructorInfo constructorInfo = registration.CustomConstructorInfo;
             // Data can only be used with a registered custom constructor. Argument count or types
             // that do not match it end in the catch below and give null.
             if (constructorInfo == null && data != null) 
@@ -177,7 +177,7 @@ namespace JalmeTro.MobileForms.Factories
             // pokud je null params, vezmu konstruktor bez params
             if(data == null)
             {
-                constructorInfo = d.NoparamConstructorInfo;
+                constructorInfo = registration.NoparamConstructorInfo;
             }
 
             object control = null;

@@ -210,7 +210,7 @@ namespace JalmeTro.MobileForms.Managers
             // and every form above the match is discarded. With no match nothing is popped, null
             // is returned and the current screen stays. String.Compare here is case-sensitive and
             // culture-aware.
-            IEnumerable<INavigationForm> controls = ((IEnumerable<INavigationForm>)ControlsStack).Cast<INavigationForm>().Where(c => c != null && String.Compare(c.PageName, guid) == 0);
+            IEnumerable<INavigationForm> controls = ControlsStack.Where(c => c != null && String.Compare(c.PageName, guid) == 0);
             if (controls.Count() > 0)
             {
                 do
@@ -253,7 +253,7 @@ namespace JalmeTro.MobileForms.Managers
         {
             INavigationForm navigationForm = null;
 
-            IEnumerable<INavigationForm> controls = ((IEnumerable<INavigationForm>)ControlsStack).Cast<INavigationForm>().Where(c => c != null && String.Compare(c.PageName, guid) == 0);
+            IEnumerable<INavigationForm> controls = ControlsStack.Where(c => c != null && String.Compare(c.PageName, guid) == 0);
             if (controls.Count() > 0)
             {
                 do
@@ -301,7 +301,7 @@ namespace JalmeTro.MobileForms.Managers
         {
             INavigationForm navigationForm = null;
 
-            IEnumerable<INavigationForm> controls = ((IEnumerable<INavigationForm>)ControlsStack).Cast<INavigationForm>().Where(c => c != null && String.Compare(c.PageName, guid) == 0);
+            IEnumerable<INavigationForm> controls = ControlsStack.Where(c => c != null && String.Compare(c.PageName, guid) == 0);
             if (controls.Count() > 0)
             {
                 do
