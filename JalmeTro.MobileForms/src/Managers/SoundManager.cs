@@ -96,22 +96,22 @@ namespace JalmeTro.MobileForms.Managers
         /// Each tone is played for its duration in milliseconds, so the default sounds last 200 ms.
         /// Nothing plays when the device has no beeper.
         /// </summary>
-        private static void PlayTones(object sound)
+        private static void PlayTones(object state)
         {
-            Sound soun = sound as Sound;
+            Sound sound = state as Sound;
             if (notification.GetBeepers().Count > 0)
             {
-                BeeperDevice b = notification.GetBeepers()[0];
+                BeeperDevice beeper = notification.GetBeepers()[0];
                 // The lock serializes overlapping requests so tones and volumes from two sounds do
                 // not interleave on the same beeper.
-                lock (b)
+                lock (beeper)
                 {
-                    b.Volume = soun.Volume;
-                    foreach (Tone tone in soun.Tone)
+                    beeper.Volume = sound.Volume;
+                    foreach (Tone tone in sound.Tone)
                     {
-                        b.ContinuousBeep(tone.Frequency);
+                        beeper.ContinuousBeep(tone.Frequency);
                         Thread.Sleep(tone.Duration);
-                        b.StopBeep();
+                        beeper.StopBeep();
                     }
                 }
             }
