@@ -626,8 +626,8 @@ namespace MobileDeviceBar
                     PowerTypeLabel.Text = "DC:";
                     BatteryProgressBar.Visible = true;
                 }
-                // The percent is cast straight to int and is not clamped to the bar's range.
-                BatteryProgressBar.Value = (int)e.BatteryLifePercent;
+                // The percent is not clamped to the bar's range.
+                BatteryProgressBar.Value = e.BatteryLifePercent;
 
                 //Change background progress bar
                 if (BatteryProgressBar.Value <= lowestBatteryValue)
