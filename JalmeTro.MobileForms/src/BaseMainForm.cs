@@ -483,7 +483,7 @@ namespace JalmeTro.MobileForms
         {
             if (Environment.OSVersion.Platform == PlatformID.WinCE && Configuration.AppSettingsBool("RFIDEnabled"))
             {
-                rfidScanner = RFIDScannerFascade.GetRFIDScanner();
+                rfidScanner = RFIDScannerFacade.GetRFIDScanner();
                 if (rfidScanner != null)
                 {
                     rfidScanner.RFIDScan += new EventHandler<RFIDScannerEventArgs>(rfidScanner_RfidScan);

@@ -39,7 +39,7 @@ namespace JalmeTro.MobileLibrary.RFID
     /// <summary>
     /// The device boundary: this library holds no RFID reader driver, so there is none to give.
     /// </summary>
-    public static class RFIDScannerFascade
+    public static class RFIDScannerFacade
     {
         public static RFIDScanner GetRFIDScanner()
         {
