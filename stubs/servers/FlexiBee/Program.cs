@@ -1,4 +1,5 @@
-// Stand-in for the accounting server that the plug-in in KCollect_FlexiBee talks to, which can't be had here: a
+// Stand-in for the accounting server that the KCollect_FlexiBee plug-in talks to, which can't be
+// had here: a
 // small HTTPS server on this machine. For its company it answers the plug-in's config request
 // with the operations of its data file and takes import.xml documents, keeping every "doklad"
 // and answering with the success element the export reads. Requests need HTTP Basic
